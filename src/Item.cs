@@ -1,0 +1,851 @@
+using System.Collections.Generic;
+using UnityEngine;
+using CodeStage.AntiCheat.ObscuredTypes;
+using System;
+
+/// <summary>
+/// Inventory or storehouse item view. Fields are Anti-Cheat Toolkit obscured types and are cast to
+/// plain types before every comparison or arithmetic use.
+/// </summary>
+public class Item : MonoBehaviour
+{
+    public ObscuredInt SlotID;
+    public ObscuredString TypeItem;
+    public ObscuredString NameItem;
+    public ObscuredInt ItemID;
+    public ObscuredInt Rare;
+    public ObscuredInt Quality;
+    public ObscuredInt Level;
+    public ObscuredBool Hell_Quality;
+    public ObscuredBool isEquiped;
+    public ObscuredBool selectedToUpdateRare;
+    public GameObject HellSprite;
+    public GameObject Empty_Sprite;
+    public GameObject Galka;
+    public ObscuredDouble Attrib_1;
+    public ObscuredDouble Attrib_2;
+    public ObscuredDouble CostUp_Gold;
+    public ObscuredDouble CostUp_Material;
+    public ObscuredDouble MaterialForBreak;
+    ObscuredDouble b;
+    ObscuredDouble q;
+    public static Item SelectedItem;
+    public UISprite SpriteItem;
+    public UISprite Sprite_Quality;
+    public UILabel Text_Level_Item;
+    ObscuredDouble checkcolor;
+
+    static Dictionary<string, int> D_Weapon;
+    static Dictionary<string, int> D_Armor;
+    static Dictionary<string, int> D_Helmet;
+    static Dictionary<string, int> D_Boots;
+
+
+    /// <summary>
+    /// Fills the shared info panel for this item and makes it SelectedItem. A negative SlotID marks
+    /// a worn item and only counts when isEquiped is true; a SlotID of 0 or more marks a storehouse
+    /// item. A negative SlotID without isEquiped changes nothing.
+    /// </summary>
+    public void ShowInfoItem()
+    {        
+        if ((int)SlotID < 0 && (bool)isEquiped)
+        {
+            SelectedItem = this;
+
+            NGUITools.SetActive(Game_Control.GC.Button_OpenPanel_Upgrade, true);
+
+            Game_Control.GC.Inv_Text_TypeItem.text = Localization.Get("type_" + TypeItem);
+            Game_Control.GC.Inv_Text_QulityItem.text = Localization.Get("quality_" + Quality);
+            if ((bool)Hell_Quality)
+            {
+                Game_Control.GC.Inv_Text_HellQualityItem.text = Localization.Get("Hell_quality");
+            }
+            else
+            {
+                Game_Control.GC.Inv_Text_HellQualityItem.text = string.Empty;
+            }
+            NGUITools.SetActive(Game_Control.GC.Icon_inv_Attrib_1, true);
+            if ((int)Level != 0)
+            {
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + (int)(Level);
+            }
+            else
+            {
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare);
+            }
+            switch (TypeItem)
+            {
+                case "Weapon":
+                    // Displayed damage grows by 20% of base per Level and is floored. Base 10 at
+                    // Level 3 gives floor(10 + 10*0.6) = 16.
+                    Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1*((int)Level*0.2f)));
+                    // The branch depends on Game_Control.miss_Chance, but both shown values come
+                    // from Rare: 74 + Rare, or a fixed 100%.
+                    if ((double)Game_Control.miss_Chance <= 100)
+                    {
+                        // Hit chance is 75 + Rare - 1, so Rare 1 gives 75%.
+                        Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                    }
+                    else if ((double)Game_Control.miss_Chance > 100)
+                    {
+                        Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
+                    }
+                    break;
+                case "Armor":
+                    // Bonus is stored as a fraction and shown as a percentage with one decimal
+                    // place, so 0.05 reads "+5.0%".
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    // Armor protection and shield block are shown as Rare*1.5%, so Rare 3 gives
+                    // 4.5%.
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                    break;
+                case "Helmet":
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2;
+                    break;
+                case "Shield":
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                    break;
+                case "Boots":
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2;
+                    break;
+                case "Necklaces":
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                    break;
+                case "Ring":
+                    Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x";
+                    break;
+            }
+
+            // The selection highlight is reparented under this item and centred on it. Only one
+            // highlight, inventory or storehouse, stays active at a time.
+            Game_Control.GC.SelectedItemInventory.transform.parent = transform;
+            Game_Control.GC.SelectedItemInventory.transform.localPosition = Vector3.zero;
+
+            if (Game_Control.GC.SelectedItemWarehouse.gameObject.activeSelf)
+                NGUITools.SetActive(Game_Control.GC.SelectedItemWarehouse.gameObject, false);
+            if (!Game_Control.GC.SelectedItemInventory.gameObject.activeSelf)
+                NGUITools.SetActive(Game_Control.GC.SelectedItemInventory.gameObject, true);
+            NGUITools.SetActive(Game_Control.GC.Button_Break, false);
+            NGUITools.SetActive(Game_Control.GC.Button_Equip, false);
+            NGUITools.SetActive(Game_Control.GC.Button_Unequip, true);
+
+            // With the storehouse full, the unequip button is only restyled as inactive here; its
+            // collider is not touched.
+            if ((int)Game_Control.Warehouse_Have >= (int)Game_Control.Warehouse_Max)
+            {
+                Game_Control.GC.Button_Unequip.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+            }
+            else {
+                Game_Control.GC.Button_Unequip.GetComponent<UISprite>().spriteName = "Button_1";
+            }
+        }
+
+        if ((int)SlotID >= 0)
+        {
+            SelectedItem = this;
+            NGUITools.SetActive(Game_Control.GC.Button_OpenPanel_Upgrade, true);
+
+
+            Game_Control.GC.Inv_Text_TypeItem.text = Localization.Get("type_" + TypeItem);
+            Game_Control.GC.Inv_Text_QulityItem.text = Localization.Get("quality_" + Quality);
+            if ((bool)Hell_Quality)
+            {
+                Game_Control.GC.Inv_Text_HellQualityItem.text = Localization.Get("Hell_quality");
+            }
+            else
+            {
+                Game_Control.GC.Inv_Text_HellQualityItem.text = string.Empty;
+            }
+            NGUITools.SetActive(Game_Control.GC.Icon_inv_Attrib_1, true);
+            if ((int)Level != 0)
+            {
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + (int)(Level);
+            }
+            else
+            {
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare);
+            }
+            Game_Control.GC.SelectedItemWarehouse.transform.parent = transform;
+            Game_Control.GC.SelectedItemWarehouse.transform.localPosition = Vector3.zero;
+
+            if (Game_Control.GC.SelectedItemInventory.gameObject.activeSelf)
+                NGUITools.SetActive(Game_Control.GC.SelectedItemInventory.gameObject, false);
+            if (!Game_Control.GC.SelectedItemWarehouse.gameObject.activeSelf)
+                NGUITools.SetActive(Game_Control.GC.SelectedItemWarehouse.gameObject, true);
+            NGUITools.SetActive(Game_Control.GC.Button_Break, true);
+            NGUITools.SetActive(Game_Control.GC.Button_Equip, true);
+            NGUITools.SetActive(Game_Control.GC.Button_Unequip, false);
+            // In tutorial part 6, Break and Upgrade are disabled. Nothing in this method turns
+            // them back on, so later selections leave them as they are.
+            if ((int)Tutorial_Control.CurrentPart == 6)
+            {
+                Game_Control.GC.Button_Break.GetComponent<BoxCollider>().enabled = false;
+                Game_Control.GC.Button_OpenPanel_Upgrade.GetComponent<BoxCollider>().enabled = false;
+                Game_Control.GC.Button_Break.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+                Game_Control.GC.Button_OpenPanel_Upgrade.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+            }
+            // checkcolor is reset so each comparison starts at zero. Its sign picks the colour:
+            // above zero is green "[00FF00FF]" with a "+", below zero is red "[FF0000FF]", and
+            // zero shows no difference text.
+            checkcolor = 0;
+            if (!(bool)isEquiped)
+            {
+                switch (TypeItem)
+                {
+                    case "Weapon":
+                        // CheckStats gets this item's damage and a type code from 1 to 8. The code
+                        // then reads Game_Control.Attrib_01_Check, so it must be called before
+                        // checkcolor is computed.
+                        Game_Control.GC.CheckStats((bool)true, Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f)), 1);
+                        // The damage difference against current ClickDamage is used only while a
+                        // weapon is worn. Otherwise a formula over Slot_Weapon's stored Attrib_1
+                        // and Level is used.
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                        }
+                        else
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 + (Game_Control.GC.Slot_Weapon.Attrib_1 * ((int)Game_Control.GC.Slot_Weapon.Level * 0.2f) - 1f));
+                        }
+                        if ((double)checkcolor > 0)
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f))) + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                        }
+                        else if ((double)checkcolor < 0)
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f))) + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f)));
+                        }
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            // The hit-chance difference is the Rare difference, because the 75
+                            // cancels out. Rare 5 against worn Rare 3 shows "(+2%)".
+                            checkcolor = (int)(75 + (int)Rare - (75 + (int)Game_Control.GC.Slot_Weapon.Rare));
+                            if ((double)checkcolor > 0)
+                            {
+                                // Hit chance is capped at 100% for display, but the difference
+                                // still shows the full Rare gap.
+                                if ((75 + (int)Rare - 1) <= 100)
+                                {
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                }
+                                else if ((75 + (int)Rare - 1) > 100)
+                                {
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                }
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                if ((75 + (int)Rare - 1) <= 100)
+                                {
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                }
+                                else if ((75 + (int)Rare - 1) > 100)
+                                {
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (+" + checkcolor + "%)";
+                                }
+                            }
+                            else if ((75 + (int)Rare - 1) <= 100)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                            }
+                            else if ((75 + (int)Rare - 1) > 100)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
+                            }
+                        }
+                        else if ((75 + (int)Rare - 1) <= 100)
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                        }
+                        else if ((75 + (int)Rare - 1) > 100)
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
+                        }
+                        break;
+                    case "Armor":
+                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 2);
+                        // For every non-weapon type, the damage-bonus difference is only shown
+                        // when a weapon is worn. It is measured as the change in ClickDamage, not
+                        // in percent.
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                        }
+                        if ((bool)Game_Control.GC.Slot_Armor.isEquiped)
+                        {
+                            // Protection and block differences are the Rare gap times 1.5. Rare 4
+                            // against worn Rare 2 shows "(+3%)".
+                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Armor.Rare) * 1.5f;
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                        }
+                        break;
+                    case "Helmet":
+                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 3);
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                        }
+                        if ((bool)Game_Control.GC.Slot_Helmet.isEquiped)
+                        {
+                            // Health differences compare the stored Attrib_2 values directly, so
+                            // they track the CheckAttrib_2 output.
+                            checkcolor = Attrib_2 - Game_Control.GC.Slot_Helmet.Attrib_2;
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2;
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text ="Очки жизни: "+ Attrib_2;
+                        }
+                        break;
+                    case "Shield":
+                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 4);
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                        }
+                        if ((bool)Game_Control.GC.Slot_Shield.isEquiped)
+                        {
+                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Shield.Rare) * 1.5f;
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                        }
+                        break;
+                    case "Boots":
+                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 5);
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                        }
+                        if ((bool)Game_Control.GC.Slot_Boots.isEquiped)
+                        {
+                            checkcolor = Attrib_2 - Game_Control.GC.Slot_Boots.Attrib_2;
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2;
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2;
+                        }
+                        break;
+                    case "Necklaces":
+                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 6);
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                        }
+                        if ((bool)Game_Control.GC.Slot_Necklace.isEquiped)
+                        {
+                            // The necklace crit difference is the Rare gap, formatted with one
+                            // decimal place, so +2 shows "+2.0%".
+                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Necklace.Rare);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%" + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%" + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                            }
+
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                        }
+                        break;
+                    case "Ring":
+                        // Ring comparisons need a worn weapon. Without one, only the base ring
+                        // values are shown and CheckStats is never called for rings.
+                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        {
+                            // Ring 1 worn and ring 2 empty uses code 7. The new ring's full
+                            // Attrib_2 is shown as a gain, since the second ring slot would be
+                            // filled.
+                            if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped && !(bool)Game_Control.GC.Slot_Ring_2.isEquiped)
+                            {
+                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 7);
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + Attrib_2 + "%)";
+                            }
+                            else if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped && (bool)Game_Control.GC.Slot_Ring_2.isEquiped || !(bool)Game_Control.GC.Slot_Ring_1.isEquiped && (bool)Game_Control.GC.Slot_Ring_2.isEquiped)
+                            {
+                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 8);
+                                if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped)
+                                {
+                                    checkcolor = Attrib_2 - Game_Control.GC.Slot_Ring_1.Attrib_2;
+
+                                    if ((double)checkcolor > 0)
+                                    {
+                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                    } else if ((double)checkcolor < 0)
+                                    {
+                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                    }
+                                    else
+                                    {
+                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x";
+                                    }
+                                }
+                                else {
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + Attrib_2 + "%)";
+                                }
+                            }
+                            else if (!(bool)Game_Control.GC.Slot_Ring_1.isEquiped)
+                            {
+                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 7);
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x";
+                            }
+                            // The damage difference is computed after whichever ring CheckStats
+                            // call ran, so Attrib_01_Check reflects that branch.
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if ((double)checkcolor > 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else if ((double)checkcolor < 0)
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            }
+                            else
+                            {
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            }
+                        }
+                        else
+                        {
+                            Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x";
+                        }
+                        break;
+
+                    default:
+                        break;
+                }
+            }
+        }        
+    }
+    public ObscuredDouble CheckAttrib_1()
+    {
+        // q is reset so an unlisted TypeItem returns 0. b and q are shared fields, and this call
+        // overwrites them.
+        q = 0;
+        switch (TypeItem )
+        {
+            case "Weapon":
+                b = 6;
+                // Weapon base damage starts at 6 and is multiplied Rare-1 times by (3 + 0.1*Rare).
+                // For Rare 3 that is 6 * 3.3 * 3.3 = 65.34; for Rare 1 the loop does not run.
+                for (int i = 1; i < (int)Rare; i++)
+                {
+                    b = b * (3f + 0.1f*((int)Rare));
+                }
+                // Rare 1 ignores the loop result and uses a fixed value per Quality: 5, 6, 7, 9 or
+                // 12. Any other Quality keeps the loop result of 6.
+                if ((int)Rare == 1)
+                {
+                    if ((int)Quality == 1)
+                    {
+                        b = 5;    
+                    }
+                    else if ((int)Quality == 2)
+                    {
+                        b = 6; 
+                    }
+                    else if ((int)Quality == 3)
+                    {
+                        b = 7;    
+                    }
+                    else if ((int)Quality == 4)
+                    {
+                        b = 9; 
+                    }
+                    else if ((int)Quality == 5)
+                    {
+                        b =  12;    
+                    }      
+                }
+                else
+                {
+                    // Above Rare 1, Quality scales the loop result: 1 gives x0.5, 2 gives x0.75, 4
+                    // gives x1.5, 5 gives x2. Quality 3, or any other value, leaves it unscaled.
+                    // For Rare 3, Quality 5 this gives 65.34 * 2 = 130.68.
+                    if ((int)Quality == 1)
+                    {
+                        b = b * 0.5;
+                    }
+                    else if ((int)Quality == 2)
+                    {
+                        b = b * 0.75;
+                    }
+                    else if ((int)Quality == 4)
+                    {
+                        b = b * 1.5;
+                    }
+                    else if ((int)Quality == 5)
+                    {
+                        b = b * 2;
+                    }
+                }
+                // Hell quality doubles the value after the Quality step, so Rare 3, Quality 5
+                // becomes 261.36.
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;
+                break;
+            case "Armor":
+                // Non-weapon bonus is 0.01 * Rare * Quality for Quality 1 to 5. Any other Quality
+                // falls back to 0.01 * Rare. Rare 4, Quality 3 gives 0.12, shown as "+12.0%"; hell
+                // quality makes it 0.24.
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;               
+                break;
+            case "Helmet":
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;
+                break;
+            case "Shield":
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;
+                break;
+            case "Boots":
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;
+                break;
+            case "Necklaces":
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b;
+                break;
+            case "Ring":
+                b = (0.01 * (int)Rare);
+                if ((int)Quality == 2)
+                {
+                    b = (0.02 * (int)Rare);
+                }
+                else if ((int)Quality == 3)
+                {
+                    b = (0.03 * (int)Rare);
+                }
+                else if ((int)Quality == 4)
+                {
+                    b = (0.04 * (int)Rare);
+                }
+                else if ((int)Quality == 5)
+                {
+                    b = (0.05 * (int)Rare);
+                }
+                if ((bool)Hell_Quality)
+                {
+                    b = b * 2;
+                }
+                q = b; 
+                break;
+            default:
+                break;
+        }
+        
+        return q;
+    }
+
+    public ObscuredDouble CheckAttrib_2()
+    {
+        // Weapon, Armor and Shield get no second attribute here and return 0. Their second stat is
+        // worked out from Rare at display time.
+        q = 0;
+        switch (TypeItem)
+        {
+            case "Weapon":
+                
+                break;
+            case "Armor":
+                
+                break;
+            case "Helmet":
+            case "Boots":
+                
+                    // b is reset so Quality 5, or any value outside 1 to 4, subtracts nothing.
+                    b = 0;
+                    if ((int)Quality == 1)
+                    {
+                        b = 20;
+                    }
+                    else if((int)Quality == 2)
+                    {
+                        b = 15;
+                    }
+                    else if((int)Quality == 3)
+                    {
+                        b = 10;
+                    }
+                    else if ((int)Quality == 4)
+                    {
+                        b = 5;
+                    }
+
+                    // Helmet and Boots health is Rare*25 minus a Quality penalty of 20, 15, 10 or
+                    // 5. Rare 3, Quality 2 gives 75 - 15 = 60; Rare 1, Quality 1 gives 5.
+                    q = ((int)Rare * 25) - b;   
+                break;
+            case "Shield":
+                break;
+            case "Necklaces":
+                // Necklace crit chance equals Rare, matching the "Rare %" text in ShowInfoItem.
+                q = Convert.ToInt32(Rare);
+                break;
+            case "Ring":
+                // Ring crit multiplier is Rare + 0.2*Quality. Rare 2, Quality 3 gives 2.6, shown
+                // as "2.6x".
+                b = (0.2 * ((int)Quality)) + (int)Rare;     
+                q = b;  
+                break;
+            default:
+                break;
+        }
+
+        return q;
+    }
+}
