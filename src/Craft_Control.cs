@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.Advertisements;
-using UnityEngine.SocialPlatforms;
 
 public class Craft_Control : MonoBehaviour 
 {

@@ -22,6 +22,25 @@ public class Tutorial_Control : MonoBehaviour
     /// </summary>
     public static ObscuredFloat timer_skip_step = 0.5f;
     public static Tutorial_Control TC;
+
+    /// <summary>
+    /// Parts that the panels wait for: part 4 opens the forge window, part 5 finishes the craft,
+    /// part 6 opens the storehouse.
+    /// </summary>
+    public static class Tutorial
+    {
+        public const int Click_Open_Recipe = 4;
+        public const int Select_Recipe_Done_Craft = 5;
+        public const int Click_Open_Inventory = 6;
+    }
+
+    /// <summary>
+    /// From part 7 on the whole game is tappable.
+    /// </summary>
+    public static class Parts
+    {
+        public const int AllTap = 7;
+    }
     public UILabel Text_story_left;
     public UILabel Text_story_right;
     public UILabel Text_Input_Name;

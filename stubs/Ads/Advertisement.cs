@@ -1,0 +1,37 @@
+// Stand-in for Unity Ads (UnityEngine.Advertisements): a rewarded video that is always watched to the end.
+using System;
+
+namespace UnityEngine.Advertisements
+{
+	public enum ShowResult
+	{
+		Failed,
+		Skipped,
+		Finished
+	}
+
+	public class ShowOptions
+	{
+		public Action<ShowResult> resultCallback { get; set; }
+	}
+
+	public static class Advertisement
+	{
+		/// <summary>What IsReady answers.</summary>
+		public static bool Ready = true;
+
+		public static bool IsReady()
+		{
+			return Ready;
+		}
+
+		public static void Show(string placementId, ShowOptions options)
+		{
+			System.Console.WriteLine("Ad: rewarded video shown");
+			if (options != null && options.resultCallback != null)
+			{
+				options.resultCallback(ShowResult.Finished);
+			}
+		}
+	}
+}

@@ -1,0 +1,60 @@
+// Runs the example the way a player would: a fresh process per launch, commands on standard input.
+using System.Diagnostics;
+using CodeStage.AntiCheat.ObscuredTypes;
+using UnityEngine;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+public class Play
+{
+	public readonly string Data = Directory.CreateTempSubdirectory("tapcraft").FullName;
+
+	/// <summary>Launches the example on the commands and gives back what it printed.</summary>
+	public string Run(string commands, string lang = "en_US.UTF-8")
+	{
+		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Example.dll"))
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
+		};
+		start.Environment["PERSISTENT_DATA_PATH"] = Data;
+		start.Environment["LANG"] = lang;
+		using Process process = Process.Start(start);
+		process.StandardInput.Write(commands.Replace(";", "\n") + "\nquit\n");
+		process.StandardInput.Close();
+		Task<string> error = process.StandardError.ReadToEndAsync();
+		string output = process.StandardOutput.ReadToEnd();
+		process.WaitForExit();
+		Assert.DoesNotContain("Exception", output + error.Result);
+		return output;
+	}
+
+	/// <summary>Writes saved values under the save's own key, as the game keeps them (a launch must have made the key).</summary>
+	public void Save(Action write)
+	{
+		Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Data);
+		PlayerPrefs.Reload();
+		ObscuredPrefs.CryptoKey = null;
+		ObscuredPrefs.CryptoKey = ObscuredPrefs.GetString("NewKey");
+		write();
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>A save past the tutorial, on location 1 with the given gold.</summary>
+	public void PastTutorial(double gold = 0)
+	{
+		Run("wait 0.1");
+		Save(() =>
+		{
+			ObscuredPrefs.SetInt("CurrentPart", 9);
+			ObscuredPrefs.SetInt("NeedKillForTutorial", 5);
+			ObscuredPrefs.SetDouble("Gold", gold);
+		});
+	}
+
+	/// <summary>The last value the example printed for a label, or null.</summary>
+	public static string Last(string output, string label)
+	{
+		string line = output.Split('\n').LastOrDefault(l => l.StartsWith(label + ": "));
+		return line == null ? null : line.Substring(label.Length + 2).TrimEnd('\r');
+	}
+}
