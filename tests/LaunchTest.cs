@@ -1,3 +1,5 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+
 public class LaunchTest
 {
 	[Fact]
@@ -9,10 +11,21 @@ public class LaunchTest
 		Assert.Matches("^id: [1-9][0-9]*$", id);
 		Assert.Equal("Hey, traveler! Wait a moment!", Play.Last(first, "Text_story_right"));
 
-		play.Save(() => CodeStage.AntiCheat.ObscuredTypes.ObscuredPrefs.SetDouble("Gold", 1234));
+		play.PastTutorial(1234);
+		play.Save(() =>
+		{
+			ObscuredPrefs.SetString("PlayerName", "Bob");
+			ObscuredPrefs.SetInt("Level", 3);
+			ObscuredPrefs.SetInt("CurrentLocation", 2);
+			ObscuredPrefs.SetInt("LocationComplete", 1);
+		});
 		string second = play.Run("wait 3;show");
 		Assert.Equal(id, Play.Last(second, "Text_player_id"));
 		Assert.Equal("1,234", Play.Last(second, "Text_Gold"));
+		Assert.Equal("3 - Bob", Play.Last(second, "Text_Level_And_Name"));
+		Assert.Equal("2", Play.Last(second, "Loc_Scene[2]/Text_Level"));
+		Assert.StartsWith("28", Play.Last(second, "Text_Enemy_HP"));
+		Assert.NotNull(Play.Last(second, "NameEnemy"));
 	}
 
 	[Fact]
