@@ -259,6 +259,13 @@ public static class Scenes
 		}
 		foreach (Enemy enemy in gc.AllEnemy.Concat(new[] { dragon })) enemy.gameObject.SetActive(false);
 		foreach (string name in Hidden) Obj(name).SetActive(false);
+		// Storehouse slots stay hidden until an item fills them; no hell mark shows; worn slots start empty.
+		foreach (Item slot in gc.Warehouse_List) slot.gameObject.SetActive(false);
+		foreach (Item item in named.Values.Select(o => o.GetComponent<Item>()).Where(i => i != null))
+		{
+			item.HellSprite.SetActive(false);
+			if (item.SlotID < 0) { item.SpriteItem.gameObject.SetActive(false); item.Sprite_Quality.gameObject.SetActive(false); }
+		}
 	}
 
 	static Control_Panel Panel(string button, string window)
