@@ -40,16 +40,19 @@ public static class Scenes
 		"DeadScreen", "Panel_EnterName", "Panel_CheatDetected", "Panel_otziv", "Info_Lvl_Up", "Button_DoneCraft", "Timer", "Panel_Craft",
 		"Tutorial_Panel", "Tutorial_Panel_1", "Block_LocScroll", "Button_BeginCraft", "SelectedCraft_Rare", "Panel_Craft_Stats",
 		"Button_Equip", "Button_Unequip", "Button_Break_Item", "Button_OpenPanel_Upgrade", "TreasureDragon",
+		"Button_NewCraft",
 	};
 
 	/// <summary>Where objects sit: a window and what it holds.</summary>
 	static readonly Dictionary<string, string[]> Children = new Dictionary<string, string[]>
 	{
-		{ "Window_Craft", new[] { "Button_BeginCraft", "Panel_Craft_Stats", "Button_Minus", "Button_Plus", "Text_ValueToCraft", "Text_Craft_Warehouse_check",
-			"Text_Craft_NeedClickToCraft", "Text_Craft_NeedGoldToCraft", "Text_Craft_Name", "Craft_Panel_Item_Craft", "Craft_Panel_Ramka_Craft",
-			"Panel_Progress_Craft", "Text_Progress_Craft", "Text_Info_Progress_Craft", "Button_Close_Craft" } },
+		// A chosen rarity's details sit in Panel_Craft_Stats, which SelectRare hides for a locked one (its progress shows instead)
+		// and BeginCraft closes as Begin's parent while it parks the window.
+		{ "Window_Craft", new[] { "Panel_Craft_Stats", "Craft_Panel_Item_Craft", "Craft_Panel_Ramka_Craft", "Panel_Progress_Craft", "Button_Close_Craft" } },
 		{ "Panel_Progress_Craft", new[] { "Slider_Percent_Progress_Craft" } },
-		{ "Panel_Craft_Stats", new[] { "Panel_Craft_Attrib_1", "Panel_Craft_Attrib_2" } },
+		{ "Slider_Percent_Progress_Craft", new[] { "Text_Progress_Craft", "Text_Info_Progress_Craft" } },
+		{ "Panel_Craft_Stats", new[] { "Button_BeginCraft", "Button_Minus", "Button_Plus", "Text_ValueToCraft", "Text_Craft_Warehouse_check", "Text_Craft_NeedClickToCraft",
+			"Text_Craft_NeedGoldToCraft", "Text_Craft_Name", "Panel_Craft_Attrib_1", "Panel_Craft_Attrib_2" } },
 		{ "Panel_Craft_Attrib_1", new[] { "Text_Craft_Attrib_1" } },
 		{ "Panel_Craft_Attrib_2", new[] { "Text_Craft_Attrib_2" } },
 		{ "Panel_Craft", new[] { "Craft_Click_Button", "Craft_Progress", "Text_Craft_Progress", "Button_Cancel_Craft" } },
@@ -233,6 +236,7 @@ public static class Scenes
 		Panel("Button_GetCraft_DoneCraft", "Window_Craft_Done");
 		Panel("Button_Cancel_Craft", "Window_Cancel_Craft");
 		Panel("Button_No_Cancel_Craft", "Window_Cancel_Craft");
+		Panel("Button_Yes_Cancel_Craft", "Window_Cancel_Craft");
 		Panel("Button_Open_Inventory", "Window_Inventory").Target_Tab = Add<Tab_Select>("Tab_Inventory");
 		Panel("Button_Close_Inventory", "Window_Inventory");
 		Panel("Button_Break_Item", "Window_Break");
@@ -250,6 +254,16 @@ public static class Scenes
 
 		// The location strip.
 		for (int i = 0; i < Sizes["Loc_Scene"]; i++) Add<Location>("Loc_Scene[" + i + "]");
+
+		// The finished-craft icons, and the forge's tap effects: each icon and number in a holder that moves to the tap and takes no touch.
+		for (int i = 0; i < Sizes["Created_Item"]; i++) { Add<Item>("Created_Item[" + i + "]"); Parent("Created_Item[" + i + "]", "Window_Craft_Done"); }
+		for (int i = 0; i < Sizes["Craft_anim_sprite"]; i++)
+		{
+			Parent("Craft_anim_sprite[" + i + "]", "Craft_anim[" + i + "]");
+			Parent("Craft_anim_text[" + i + "]", "Craft_anim[" + i + "]");
+			Add<UILabel>("Craft_anim_text[" + i + "]");
+			Obj("Craft_anim[" + i + "]").GetComponent<BoxCollider>().enabled = false;
+		}
 
 		while (toWire.Count > 0) Wire(toWire.Dequeue());
 
