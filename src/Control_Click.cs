@@ -974,11 +974,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Weapon = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Weapon < Game_Control.GC.Craft_Slot_Weapon.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Weapon [Game_Control.Level_Craft_Weapon].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 					// At the last level the mastery bar and texts are hidden. The three writes
 					// after this block still run afterwards, setting the slider value and the
@@ -1013,11 +1016,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Armor = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Armor < Game_Control.GC.Craft_Slot_Armor.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Armor [Game_Control.Level_Craft_Armor].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 
 					if (Game_Control.Level_Craft_Armor == Game_Control.GC.Craft_Slot_Armor.Length) 
@@ -1048,11 +1054,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Helmet = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Helmet < Game_Control.GC.Craft_Slot_Helmet.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Helmet [Game_Control.Level_Craft_Helmet].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 
 					if (Game_Control.Level_Craft_Helmet == Game_Control.GC.Craft_Slot_Helmet.Length) 
@@ -1083,11 +1092,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Shield = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Shield < Game_Control.GC.Craft_Slot_Shield.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Shield [Game_Control.Level_Craft_Shield].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 
 					if (Game_Control.Level_Craft_Shield == Game_Control.GC.Craft_Slot_Shield.Length) 
@@ -1117,11 +1129,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Boots = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Boots < Game_Control.GC.Craft_Slot_Boots.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Boots [Game_Control.Level_Craft_Boots].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 
 					if (Game_Control.Level_Craft_Boots == Game_Control.GC.Craft_Slot_Boots.Length) 
@@ -1152,11 +1167,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Necklaces = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Necklaces < Game_Control.GC.Craft_Slot_Necklaces.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Necklaces [Game_Control.Level_Craft_Necklaces].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 					if (Game_Control.Level_Craft_Necklaces == Game_Control.GC.Craft_Slot_Necklaces.Length) 
 					{
@@ -1187,11 +1205,14 @@ void Update ()
 
 					Game_Control.Curr_Exp_Craft_Ring = 0;
 
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring], true);
 					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring - 1].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, true);
-					NGUITools.SetActive (Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
-					Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring].transform;
-					Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					if (Game_Control.Level_Craft_Ring < Game_Control.GC.Craft_Slot_Ring.Length)
+					{
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring], true);
+						NGUITools.SetActive (Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring].GetComponent<Craft_Control> ().Icon_Item_Craft.gameObject, false);
+						Game_Control.GC.Info_Open_New.transform.parent = Game_Control.GC.Craft_Slot_Ring [Game_Control.Level_Craft_Ring].transform;
+						Game_Control.GC.Info_Open_New.transform.localPosition = Craft_Control.positionSelectedCraft_Rare;
+					}
 
 					if (Game_Control.Level_Craft_Ring == Game_Control.GC.Craft_Slot_Ring.Length) 
 					{
