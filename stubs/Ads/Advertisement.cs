@@ -1,4 +1,4 @@
-// Stand-in for Unity Ads (UnityEngine.Advertisements): a rewarded video that is always watched to the end.
+// Stand-in for Unity Ads (UnityEngine.Advertisements): a rewarded video that is always watched to the end; logs what it shows (Debug.Log).
 using System;
 
 namespace UnityEngine.Advertisements
@@ -27,7 +27,7 @@ namespace UnityEngine.Advertisements
 
 		public static void Show(string placementId, ShowOptions options)
 		{
-			System.Console.WriteLine("Ad: rewarded video shown");
+			Debug.Log("Ad: rewarded video shown");
 			if (options != null && options.resultCallback != null)
 			{
 				options.resultCallback(ShowResult.Finished);

@@ -1,5 +1,5 @@
-// Stand-in for the GoogleMobileAd plugin (AdMob interstitials): prints what would be shown.
-using System;
+// Stand-in for the GoogleMobileAd plugin (AdMob interstitials): logs what would be shown (Debug.Log).
+using UnityEngine;
 
 public static class GoogleMobileAd
 {
@@ -8,7 +8,7 @@ public static class GoogleMobileAd
 	public static void Init()
 	{
 		IsInited = true;
-		Console.WriteLine("Ad: GoogleMobileAd initialised");
+		Debug.Log("Ad: GoogleMobileAd initialised");
 	}
 
 	public static void AddKeyword(string keyword)
@@ -17,11 +17,11 @@ public static class GoogleMobileAd
 
 	public static void LoadInterstitialAd()
 	{
-		Console.WriteLine("Ad: interstitial loaded");
+		Debug.Log("Ad: interstitial loaded");
 	}
 
 	public static void ShowInterstitialAd()
 	{
-		Console.WriteLine("Ad: interstitial shown");
+		Debug.Log("Ad: interstitial shown");
 	}
 }
