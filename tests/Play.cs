@@ -9,10 +9,11 @@ public class Play
 {
 	public readonly string Data = Directory.CreateTempSubdirectory("tapcraft").FullName;
 
-	/// <summary>Launches the example on the commands and gives back what it printed.</summary>
-	public string Run(string commands, string lang = "en_US.UTF-8")
+	/// <summary>Launches the example on the commands (under the program line `under`, as faketime, when given) and gives back what it printed.</summary>
+	public string Run(string commands, string lang = "en_US.UTF-8", params string[] under)
 	{
-		ProcessStartInfo start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Example.dll"))
+		string[] line = under.Append("dotnet").Append(Path.Combine(AppContext.BaseDirectory, "Example.dll")).ToArray();
+		ProcessStartInfo start = new ProcessStartInfo(line[0], line.Skip(1))
 		{
 			RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true,
 		};
