@@ -194,6 +194,9 @@ public static class Scenes
 		}
 		skills[0].OtherCraft_for_auto = skills.Skip(1).Take(7).ToArray();
 		skills[11].MaxLevel = 20;
+		// The skill page's buttons start on the sprite the Inspector gives them: the scripts read it as their state.
+		Obj("Button_Upgrade_Skill").GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+		Obj("ShowAd_Button").GetComponent<UISprite>().spriteName = "Button_1";
 
 		// The forge window: a tab per type with its list of 20 rarity slots (slot i is rarity i + 1).
 		GameObject[] lists = Types.Select(t => Obj("Craft_List_" + t)).ToArray();

@@ -17,8 +17,8 @@ namespace UnityEngine.Advertisements
 
 	public static class Advertisement
 	{
-		/// <summary>What IsReady answers.</summary>
-		public static bool Ready = true;
+		/// <summary>What IsReady answers: true unless the environment variable ADS_READY is 0.</summary>
+		public static bool Ready = Environment.GetEnvironmentVariable("ADS_READY") != "0";
 
 		public static bool IsReady()
 		{
