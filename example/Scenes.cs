@@ -23,7 +23,7 @@ public static class Scenes
 	{
 		{ "Button_Break", "Button_Break_Item" }, { "Button_newCraft", "Button_NewCraft" }, { "Button_Start_Craft", "Button_BeginCraft" },
 		{ "Select_Skill", "Tab_Skills" }, { "Selet_Achievement", "Tab_Statistics" }, { "Select_Setting", "Tab_Settings" },
-		{ "Button_Close_Inv", "Button_Close_Inventory" },
+		{ "Button_Close_Inv", "Button_Close_Inventory" }, { "RateButton", "Button_Otziv" },
 	};
 
 	static readonly Dictionary<string, int> Sizes = new Dictionary<string, int>
@@ -257,8 +257,12 @@ public static class Scenes
 		{
 			foreach (string child in window.Value) Parent(child, window.Key);
 		}
+		// Each damage label and crit effect sits in its own holder, which a tap moves to where it lands.
+		for (int i = 0; i < Sizes["Damage_info"]; i++) { Add<UILabel>("Damage_info[" + i + "]"); Parent("Damage_info[" + i + "]", "Damage_holder[" + i + "]"); }
+		for (int i = 0; i < Sizes["Crit_sprite"]; i++) Parent("Crit_sprite[" + i + "]", "Crit_holder[" + i + "]");
 		foreach (Enemy enemy in gc.AllEnemy.Concat(new[] { dragon })) enemy.gameObject.SetActive(false);
 		foreach (string name in Hidden) Obj(name).SetActive(false);
+		Obj("Button_Otziv").GetComponent<BoxCollider>().enabled = false;
 	}
 
 	static Control_Panel Panel(string button, string window)
