@@ -317,7 +317,7 @@ public partial class Game_Control : MonoBehaviour
 				if (LocationComplete == 10 ) {
                     otziv = true;
                     Control_Click.pause_agress = true;
-                    ObscuredPrefs.GetBool("otziv", true);
+                    ObscuredPrefs.SetBool("otziv", true);
                     NGUITools.SetActive(Panel_otziv, true);
 					Panel_otziv.transform.localPosition = Vector3.zero;
 					// The panel goes into the first free opened-panel slot.
