@@ -16,6 +16,13 @@ public static class Program
 	/// <summary>What an input's change is bound to.</summary>
 	static readonly Dictionary<string, string> InputChange = new Dictionary<string, string> { { "Text_Input_Name", "CheckLenghtName" } };
 
+	/// <summary>What else a button's press calls: the windows that pause the fight open and close with RootOpen and RootClose.</summary>
+	static readonly Dictionary<string, string> AlsoBound = new Dictionary<string, string>
+	{
+		{ "Button_NewCraft OpenPanel", "RootOpen" }, { "Button_Open_Inventory OpenPanel", "RootOpen" }, { "Button_Close_Craft ClosePanel", "RootClose" },
+		{ "Button_Close_Inventory ClosePanel", "RootClose" }, { "Button_Exit_No ClosePanel", "RootClose" }, { "Button_Close_Otziv ClosePanel", "RootClose" },
+	};
+
 	public static int Main()
 	{
 		Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
@@ -81,6 +88,8 @@ public static class Program
 						.FirstOrDefault(b => b.GetType().GetMethod(words[2], Type.EmptyTypes) != null);
 					if (bound == null || !Engine.Call(bound, words[2])) Console.WriteLine("? " + line);
 				}
+				string also;
+				if (AlsoBound.TryGetValue(words[1] + " " + words[2], out also)) target.Components.OfType<MonoBehaviour>().ToList().ForEach(b => Engine.Call(b, also));
 				break;
 			case "type":
 				target.GetComponent<UILabel>().text = words[2];

@@ -68,7 +68,7 @@ public static class Scenes
 			"Text_Stat_created_helmet", "Text_Stat_created_boots", "Text_Stat_created_necklaces", "Text_Stat_created_ring", "Text_Stat_razbor_item",
 			"Text_Stat_upgrade_item", "Text_Stat_player_dead", "Text_Stat_total_time_in_game" } },
 		{ "Page_Settings", new[] { "Menu_Language", "Menu_Graphics", "Menu_Sound", "Menu_About", "Page_Language", "Page_Graphics", "Page_Sound", "Page_About" } },
-		{ "Page_Language", new[] { "Icon_Russian", "Icon_English", "Icon_German" } },
+		{ "Page_Language", new[] { "Icon_Russian", "Icon_English", "Icon_German", "Button_Rus_Language", "Button_Eng_Language", "Button_Ger_Language" } },
 		{ "Page_Graphics", new[] { "Button_Graphic_Max", "Button_Graphic_Middle", "Button_Graphic_Min" } },
 		{ "Page_Sound", new[] { "Button_Music_On", "Button_Music_Off", "Button_Sound_On", "Button_Sound_Off" } },
 		{ "Page_About", new[] { "Button_Links", "Button_Mail", "Button_Reset" } },
@@ -154,7 +154,7 @@ public static class Scenes
 		Music music = Add<Music>("Music");
 		music.AS = music.GetComponent<AudioSource>();
 		gc.AS = gc.GetComponent<AudioSource>();
-		Add<LanguageSelect>("LanguageSelect");
+		Add<LanguageSelect>("Game_Control");
 		Add<ResetGame>("Button_Reset");
 		Add<Link>("Button_Links");
 		Add<UIMailButton>("Button_Mail");
@@ -162,6 +162,8 @@ public static class Scenes
 		Add<VideoPlay>("ShowAd_Button");
 		Add<UIGrid>("Grid_Warehouse");
 		Add<UILabel>("Text_Input_Name");
+		Add<StartClose>("Panel_Start");
+		Add<StartClose>("Panel_Start_Hint").justclose = true;
 		tc.Part_value_step = new ObscuredInt[] { 10, 4, 2, 8, 9, 4, 3, 3 };
 
 		// The monsters and the treasure chest.
@@ -279,7 +281,7 @@ public static class Scenes
 			tab.CurrentTab = Obj(pages[i]);
 			tab.OtherTab = pages.Where((p, j) => j != i).Select(Obj).ToArray();
 			tab.MySprite = tab.GetComponent<UISprite>();
-			tab.MySprite.spriteName = "Button_1";
+			tab.MySprite.spriteName = i == 0 && !isTab ? "Button_2" : "Button_1";
 			if (i > 0) tab.CurrentTab.SetActive(false);
 		}
 	}
@@ -312,7 +314,7 @@ public static class Scenes
 			}
 			else if (type == typeof(AudioClip[]))
 			{
-				f.SetValue(owner, Enumerable.Range(0, Sizes[f.Name]).Select(i => new AudioClip { name = name + "[" + i + "]", length = 120f }).ToArray());
+				f.SetValue(owner, Enumerable.Range(0, Sizes[f.Name]).Select(i => new AudioClip { name = name + "[" + i + "]", length = 20f }).ToArray());
 			}
 			else if (type == typeof(GameObject))
 			{

@@ -57,4 +57,10 @@ public class Play
 		string line = output.Split('\n').LastOrDefault(l => l.StartsWith(label + ": "));
 		return line == null ? null : line.Substring(label.Length + 2).TrimEnd('\r');
 	}
+
+	/// <summary>Every value the example printed for a label or a shown object, in order.</summary>
+	public static string[] All(string output, string label)
+	{
+		return output.Split('\n').Where(l => l.StartsWith(label + ": ")).Select(l => l.Substring(label.Length + 2).TrimEnd('\r')).ToArray();
+	}
 }
