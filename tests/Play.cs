@@ -20,7 +20,20 @@ public class Play
 		start.Environment["PERSISTENT_DATA_PATH"] = Data;
 		start.Environment["LANG"] = lang;
 		using Process process = Process.Start(start);
-		process.StandardInput.Write(commands.Replace(";", "\n") + "\nquit\n");
+		// "sleep S" lets S seconds of real time pass before the next command.
+		try
+		{
+			foreach (string command in (commands + ";quit").Split(';'))
+			{
+				if (command.StartsWith("sleep ")) Thread.Sleep(TimeSpan.FromSeconds(double.Parse(command.Substring(6))));
+				else process.StandardInput.WriteLine(command);
+				process.StandardInput.Flush();
+			}
+		}
+		catch (IOException)
+		{
+			// The game ended itself before reading all commands.
+		}
 		process.StandardInput.Close();
 		Task<string> error = process.StandardError.ReadToEndAsync();
 		string output = process.StandardOutput.ReadToEnd();

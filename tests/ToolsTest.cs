@@ -30,7 +30,7 @@ public class ToolsTest
 		Play play = new Play();
 		play.PastTutorial();
 		play.Save(() => ObscuredPrefs.SetInt("LocationComplete", 1));
-		string output = play.Run("wait 20;show Panel_CheatDetected;show Player_HP_Slider;wait 10;show Player_HP_Slider", "en_US.UTF-8",
+		string output = play.Run("wait 1;sleep 1.5;wait 20;show Panel_CheatDetected;show Player_HP_Slider;wait 10;show Player_HP_Slider", "en_US.UTF-8",
 			"env", "FAKETIME_DONT_FAKE_MONOTONIC=1", "faketime", "-f", "+0 x4");
 		Assert.StartsWith("shown", Play.Last(output, "Panel_CheatDetected"));
 		string[] hp = output.Split('\n').Where(l => l.StartsWith("Player_HP_Slider")).ToArray();
