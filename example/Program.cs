@@ -56,7 +56,7 @@ public static class Program
 				Show(words.Length > 1 ? words[1] : null);
 				return;
 		}
-		if (target == null || words.Length < 3)
+		if (target == null || words.Length < (words[0] == "tap" ? 2 : 3))
 		{
 			Console.WriteLine("? " + line);
 			return;
