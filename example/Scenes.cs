@@ -183,6 +183,9 @@ public static class Scenes
 			Parent(worn[i], "Page_Inventory");
 		}
 
+		// The icons of a finished craft, in its window.
+		for (int i = 0; i < Sizes["Created_Item"]; i++) Parent(Add<Item>("Created_Item[" + i + "]").name, "Window_Craft_Done");
+
 		// Skills 1 to 13; auto-craft (skill 1) waits on the forge skills 2 to 8; skill 12 has a cap.
 		Skills[] skills = new Skills[Sizes["Skills_List"]];
 		for (int i = 0; i < skills.Length; i++)
@@ -252,6 +255,9 @@ public static class Scenes
 		for (int i = 0; i < Sizes["Loc_Scene"]; i++) Add<Location>("Loc_Scene[" + i + "]");
 
 		while (toWire.Count > 0) Wire(toWire.Dequeue());
+		// The hit and forge labels; the hit, crit and forge effects each in its own panel, which a touch moves to its point.
+		foreach (string f in new[] { "Damage_info", "Craft_anim_text" }) for (int i = 0; i < Sizes[f]; i++) Obj(f + "[" + i + "]").AddComponent<UILabel>();
+		foreach (string f in new[] { "Damage_info", "Crit_sprite", "Craft_anim_sprite" }) for (int i = 0; i < Sizes[f]; i++) Parent(f + "[" + i + "]", "Panel_" + f + "[" + i + "]");
 
 		foreach (KeyValuePair<string, string[]> window in Children)
 		{
