@@ -162,6 +162,8 @@ public static class Scenes
 		Add<VideoPlay>("ShowAd_Button");
 		Add<UIGrid>("Grid_Warehouse");
 		Add<UILabel>("Text_Input_Name");
+		// The tutorial's last step per part: part 1 ends with the name, part 3 at the fifth kill (its step 2), part 4 when
+		// the craft begins (step 8), part 5 when the finished craft is taken (step 9); the others after a few lines.
 		tc.Part_value_step = new ObscuredInt[] { 10, 4, 2, 8, 9, 4, 3, 3 };
 
 		// The monsters and the treasure chest.
@@ -258,6 +260,11 @@ public static class Scenes
 		// The hit and forge labels; the hit, crit and forge effects each in its own panel, which a touch moves to its point.
 		foreach (string f in new[] { "Damage_info", "Craft_anim_text" }) for (int i = 0; i < Sizes[f]; i++) Obj(f + "[" + i + "]").AddComponent<UILabel>();
 		foreach (string f in new[] { "Damage_info", "Crit_sprite", "Craft_anim_sprite" }) for (int i = 0; i < Sizes[f]; i++) Parent(f + "[" + i + "]", "Panel_" + f + "[" + i + "]");
+		// The name entry's OK waits for a name; the tutorial panel lies over the whole screen and takes every touch while its collider is on.
+		Obj("Button_Ok_Name").GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+		Obj("Button_Ok_Name").GetComponent<BoxCollider>().enabled = false;
+		Obj("Tutorial_Panel").transform.localPosition = new Vector3(0, 0, -1);
+		Obj("Tutorial_Panel").GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e6f, 1);
 
 		foreach (KeyValuePair<string, string[]> window in Children)
 		{
