@@ -167,6 +167,8 @@ public static class Scenes
 		Add<UILabel>("Text_Input_Name");
 		Add<StartClose>("Panel_Start");
 		Add<StartClose>("Panel_Start_Hint").justclose = true;
+		// The tutorial's last step per part: part 1 ends with the name, part 3 at the fifth kill (its step 2), part 4 when
+		// the craft begins (step 8), part 5 when the finished craft is taken (step 9); the others after a few lines.
 		tc.Part_value_step = new ObscuredInt[] { 10, 4, 2, 8, 9, 4, 3, 3 };
 
 		// The monsters and the treasure chest.
@@ -187,6 +189,8 @@ public static class Scenes
 			Add<Item>(worn[i]).SlotID = -(i + 1);
 			Parent(worn[i], "Page_Inventory");
 		}
+
+		// The icons of a finished craft, in its window.
 
 		// Skills 1 to 13; auto-craft (skill 1) waits on the forge skills 2 to 8; skill 12 has a cap.
 		Skills[] skills = new Skills[Sizes["Skills_List"]];
@@ -271,6 +275,11 @@ public static class Scenes
 		}
 
 		while (toWire.Count > 0) Wire(toWire.Dequeue());
+		// The name entry's OK waits for a name; the tutorial panel lies over the whole screen and takes every touch while its collider is on.
+		Obj("Button_Ok_Name").GetComponent<UISprite>().spriteName = "Innactive_Button_1";
+		Obj("Button_Ok_Name").GetComponent<BoxCollider>().enabled = false;
+		Obj("Tutorial_Panel").transform.localPosition = new Vector3(0, 0, -1);
+		Obj("Tutorial_Panel").GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e6f, 1);
 
 		foreach (KeyValuePair<string, string[]> window in Children)
 		{
