@@ -190,8 +190,6 @@ public static class Scenes
 			Parent(worn[i], "Page_Inventory");
 		}
 
-		// The icons of a finished craft, in its window.
-
 		// Skills 1 to 13; auto-craft (skill 1) waits on the forge skills 2 to 8; skill 12 has a cap.
 		Skills[] skills = new Skills[Sizes["Skills_List"]];
 		for (int i = 0; i < skills.Length; i++)
@@ -264,15 +262,8 @@ public static class Scenes
 		// The location strip.
 		for (int i = 0; i < Sizes["Loc_Scene"]; i++) Add<Location>("Loc_Scene[" + i + "]");
 
-		// The finished-craft icons, and the forge's tap effects: each icon and number in a holder that moves to the tap and takes no touch.
+		// The finished-craft icons in their window.
 		for (int i = 0; i < Sizes["Created_Item"]; i++) { Add<Item>("Created_Item[" + i + "]"); Parent("Created_Item[" + i + "]", "Window_Craft_Done"); }
-		for (int i = 0; i < Sizes["Craft_anim_sprite"]; i++)
-		{
-			Parent("Craft_anim_sprite[" + i + "]", "Craft_anim[" + i + "]");
-			Parent("Craft_anim_text[" + i + "]", "Craft_anim[" + i + "]");
-			Add<UILabel>("Craft_anim_text[" + i + "]");
-			Obj("Craft_anim[" + i + "]").GetComponent<BoxCollider>().enabled = false;
-		}
 
 		while (toWire.Count > 0) Wire(toWire.Dequeue());
 		// The name entry's OK waits for a name; the tutorial panel lies over the whole screen and takes every touch while its collider is on.
@@ -285,9 +276,19 @@ public static class Scenes
 		{
 			foreach (string child in window.Value) Parent(child, window.Key);
 		}
-		// Each damage label and crit effect sits in its own holder, which a tap moves to where it lands.
-		for (int i = 0; i < Sizes["Damage_info"]; i++) { Add<UILabel>("Damage_info[" + i + "]"); Parent("Damage_info[" + i + "]", "Damage_holder[" + i + "]"); }
-		for (int i = 0; i < Sizes["Crit_sprite"]; i++) Parent("Crit_sprite[" + i + "]", "Crit_holder[" + i + "]");
+		// The tap effects: each damage and forge number, crit and forge sprite sits in a holder that a tap moves to where it
+		// lands; like the other effects, none of them takes a touch.
+		string[][] effects = { new[] { "Damage_info", "Damage_holder" }, new[] { "Crit_sprite", "Crit_holder" }, new[] { "Craft_anim_sprite", "Craft_anim" },
+			new[] { "Craft_anim_text", "Craft_anim" }, new[] { "ClickEffect", "ClickEffect" }, new[] { "MoneyFall", "MoneyFall" } };
+		foreach (string[] effect in effects)
+		{
+			for (int i = 0; i < Sizes[effect[0]]; i++)
+			{
+				if (effect[0] != effect[1]) Parent(effect[0] + "[" + i + "]", effect[1] + "[" + i + "]");
+				if (effect[0].EndsWith("_info") || effect[0].EndsWith("_text")) Add<UILabel>(effect[0] + "[" + i + "]");
+				Obj(effect[0] + "[" + i + "]").GetComponent<BoxCollider>().enabled = Obj(effect[1] + "[" + i + "]").GetComponent<BoxCollider>().enabled = false;
+			}
+		}
 		foreach (Enemy enemy in gc.AllEnemy.Concat(new[] { dragon })) enemy.gameObject.SetActive(false);
 		foreach (string name in Hidden) Obj(name).SetActive(false);
 		// Storehouse slots stay hidden until an item fills them; no hell mark shows; worn slots start empty.

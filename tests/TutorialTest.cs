@@ -56,7 +56,7 @@ public class TutorialTest
 		string boss = "";
 		for (int launch = 0; launch < 8 && !boss.Contains("Careful!"); launch++)
 		{
-			boss = play.Run("wait 0.1;" + Taps("Monster_Click_Button", 12) + ";" + Repeat("click Tutorial_Panel NextStep;wait 1.1", 3) + ";wait 0.3;show Tutorial_Panel");
+			boss = play.Run("wait 0.1;" + Taps("Monster_Click_Button", 12) + ";wait 1;" + Repeat("click Tutorial_Panel NextStep;wait 1.1", 3) + ";wait 0.3;show Tutorial_Panel");
 		}
 		InOrder(boss, "Text_story_left: Careful! A boss guards this location.", "Text_story_left: You have 30 seconds to defeat it.",
 			"Text_story_left: A boss waits in every fifth location.", "Tutorial_Panel: hidden");
