@@ -9,6 +9,22 @@ namespace UnityEngine
 	{
 		public string name { get; set; }
 
+		internal virtual bool Destroyed { get { return false; } }
+
+		/// <summary>As in Unity, an object whose scene was unloaded or that was destroyed equals null.</summary>
+		public static bool operator ==(Object x, Object y)
+		{
+			bool xNull = ReferenceEquals(x, null) || x.Destroyed;
+			bool yNull = ReferenceEquals(y, null) || y.Destroyed;
+			return xNull || yNull ? xNull && yNull : ReferenceEquals(x, y);
+		}
+
+		public static bool operator !=(Object x, Object y) { return !(x == y); }
+
+		public override bool Equals(object other) { return ReferenceEquals(this, other); }
+
+		public override int GetHashCode() { return base.GetHashCode(); }
+
 		public override string ToString() { return name; }
 	}
 
@@ -17,6 +33,8 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool destroyed;
 		bool active = true;
+
+		internal override bool Destroyed { get { return destroyed; } }
 		public readonly Transform transform;
 
 		public GameObject(string name)
@@ -79,6 +97,8 @@ namespace UnityEngine
 	{
 		internal bool destroyed;
 		internal bool awoken, started;
+
+		internal override bool Destroyed { get { return destroyed || gameObject.destroyed; } }
 
 		public GameObject gameObject { get; internal set; }
 
