@@ -92,6 +92,11 @@ public static class Program
 				if (AlsoBound.TryGetValue(words[1] + " " + words[2], out also)) target.Components.OfType<MonoBehaviour>().ToList().ForEach(b => Engine.Call(b, also));
 				break;
 			case "type":
+				if (target.GetComponent<UILabel>() == null)
+				{
+					Console.WriteLine("? " + line);
+					return;
+				}
 				target.GetComponent<UILabel>().text = words[2];
 				string change;
 				if (InputChange.TryGetValue(words[1], out change)) Run("click Tutorial_Control " + change);
