@@ -66,7 +66,7 @@ public class BattleTest
 		Assert.Equal("1 / 10", Play.Last(o, "Text_NeedKill"));
 		Assert.Equal("Monsters defeated: 1", Text(o, "Text_Stat_kill_monster"));
 		Assert.Equal(10, Hp(Play.Last(o, "Text_Enemy_HP")));
-		string[] names = o.Split('\n').Where(l => l.StartsWith("NameEnemy: ")).ToArray();
+		string[] names = Play.All(o, "NameEnemy");
 		Assert.NotEqual(names[^2], names[^1]);
 	}
 

@@ -14,12 +14,6 @@ public class CraftTest
 		return play;
 	}
 
-	/// <summary>Every value the example printed for a label, in order.</summary>
-	static string[] All(string output, string label)
-	{
-		return output.Split('\n').Where(l => l.StartsWith(label + ": ")).Select(l => l.Substring(label.Length + 2).TrimEnd('\r')).ToArray();
-	}
-
 	static string Repeat(string command, int times) { return string.Concat(Enumerable.Repeat(command, times)); }
 
 	[Fact]
@@ -31,7 +25,7 @@ public class CraftTest
 		Assert.Equal("100 / 10", Play.Last(output, "Text_Craft_NeedGoldToCraft"));
 		Assert.Equal("Damage: 5 - 12", Play.Last(output, "Text_Craft_Attrib_1"));
 		Assert.Equal("90", Play.Last(output, "Text_Gold"));
-		Assert.Equal(new[] { "0 / 200", "100 / 200" }, All(output, "Text_Craft_Progress"));
+		Assert.Equal(new[] { "0 / 200", "100 / 200" }, Play.All(output, "Text_Craft_Progress"));
 		Assert.Equal("Storehouse: 2 / 12", Play.Last(output, "Text_Warehouse_Value"));
 		Assert.Equal("Rusty Sword", Play.Last(output, "Inv_Text_NameItem"));
 		Assert.Contains(Play.Last(output, "Inv_Text_QulityItem"), new[] { "Crude", "Common", "Good", "Excellent", "Masterwork" });
@@ -41,12 +35,12 @@ public class CraftTest
 	public void TheQuantityStaysBetweenOneAndTenWithinGoldAndStorehouseRoom()
 	{
 		// 12 gold buys two swords of 5: Plus stops at 2, Minus at 1.
-		Assert.Equal(new[] { "1", "2", "1" }, All(Forge(12).Run(Open + Repeat(Plus, 3) + Repeat(Minus, 3)), "Text_ValueToCraft"));
-		Assert.Equal("10", All(Forge(1000).Run(Open + Repeat(Plus, 12)), "Text_ValueToCraft").Last());
+		Assert.Equal(new[] { "1", "2", "1" }, Play.All(Forge(12).Run(Open + Repeat(Plus, 3) + Repeat(Minus, 3)), "Text_ValueToCraft"));
+		Assert.Equal("10", Play.All(Forge(1000).Run(Open + Repeat(Plus, 12)), "Text_ValueToCraft").Last());
 
 		// 10 of 12 places taken: the third piece has no room and the count turns red.
 		string full = Forge(1000, ("Warehouse_Have", 10)).Run(Open + Repeat(Plus, 3) + "show Text_Craft_Warehouse_check");
-		Assert.Equal(new[] { "1", "2" }, All(full, "Text_ValueToCraft"));
+		Assert.Equal(new[] { "1", "2" }, Play.All(full, "Text_ValueToCraft"));
 		Assert.Contains("text \"10 / 12\", sprite , colour RGBA(1, 1, 1, 1), text colour RGBA(1, 0.4, 0.4, 1)", full);
 
 		// Too little gold for one: nothing to forge, the cost in red, Begin not pressable.
@@ -83,7 +77,7 @@ public class CraftTest
 		string output = Forge(100).Run(Open + Plus + Begin + Tap + "click Button_Cancel_Craft OpenPanel;click Button_Cancel_Craft CalculateCancelCraft;"
 			+ "click Button_Yes_Cancel_Craft CancelCraft;click Button_Yes_Cancel_Craft ClosePanel;show Window_Cancel_Craft;show Panel_Craft;show Button_NewCraft");
 		Assert.Equal("5", Play.Last(output, "Text_Gold_ForCancelCraft"));
-		Assert.Equal(new[] { "100", "90", "95" }, All(output, "Text_Gold"));
+		Assert.Equal(new[] { "100", "90", "95" }, Play.All(output, "Text_Gold"));
 		Assert.Contains("Window_Cancel_Craft: hidden", output);
 		Assert.Contains("Panel_Craft: hidden", output);
 		Assert.Contains("Button_NewCraft: shown", output);
@@ -108,7 +102,7 @@ public class CraftTest
 	public void AutoCraftFillsTheForgeBySkillOneLevelEachSecond()
 	{
 		string output = Forge(100, ("Skill_Level_1", 40)).Run(Open + Begin + "wait 1;wait 1.6;show Button_DoneCraft");
-		Assert.Equal(new[] { "1 / 100", "41 / 100" }, All(output, "Text_Craft_Progress"));
+		Assert.Equal(new[] { "1 / 100", "41 / 100" }, Play.All(output, "Text_Craft_Progress"));
 		Assert.Contains("Button_DoneCraft: shown", output);
 	}
 }

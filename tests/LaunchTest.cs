@@ -31,6 +31,6 @@ public class LaunchTest
 	[Fact]
 	public void TheLanguageFollowsTheSystemLanguageOnTheFirstLaunch()
 	{
-		Assert.Equal("Text_story_right: Эй, путник! Постой!", new Play().Run("wait 3", "ru_RU.UTF-8").Split('\n').First(l => l.StartsWith("Text_story_right")).TrimEnd('\r'));
+		Assert.Equal("Эй, путник! Постой!", Play.All(new Play().Run("wait 3", "ru_RU.UTF-8"), "Text_story_right").First());
 	}
 }

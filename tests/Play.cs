@@ -68,8 +68,7 @@ public class Play
 	/// <summary>The last value the example printed for a label, or null.</summary>
 	public static string Last(string output, string label)
 	{
-		string line = output.Split('\n').LastOrDefault(l => l.StartsWith(label + ": "));
-		return line == null ? null : line.Substring(label.Length + 2).TrimEnd('\r');
+		return All(output, label).LastOrDefault();
 	}
 
 	/// <summary>Every value the example printed for a label or a shown object, in order.</summary>

@@ -35,12 +35,6 @@ public class StorehouseTest
 		ObscuredPrefs.SetDouble("InventorySlot_Attrib_2" + slot, attrib2);
 	}
 
-	/// <summary>What `show NAME` printed of an object: shown or hidden, sprite, text.</summary>
-	static string Shown(string output, string name)
-	{
-		return output.Split('\n').Last(l => l.StartsWith(name + ": ")).Substring(name.Length + 2);
-	}
-
 	[Fact]
 	public void AStorehouseItemShowsItsDetailsIsWornAndTakenOffWithTheStatsRecomputed()
 	{
@@ -51,7 +45,7 @@ public class StorehouseTest
 		Assert.Equal("19", Play.Last(output, "Text_Click_Damage"));
 		Assert.Equal("Hit chance: [00FF00FF]76%", Play.Last(output, "Text_Stat_Miss"));
 		Assert.Equal("Storehouse: 4 / 12", Play.Last(output, "Text_Warehouse_Value"));
-		Assert.StartsWith("shown, sprite Weapon_2,", Shown(output, "Slot_Weapon/SpriteItem"));
+		Assert.StartsWith("shown, sprite Weapon_2,", Play.Last(output, "Slot_Weapon/SpriteItem"));
 
 		output = Storehouse().Run(Open + "click Warehouse_List[4] ShowInfoItem;click Button_Equip Equip_Item;click Slot_Helmet ShowInfoItem;click Button_Unequip Unequip_Item");
 		Assert.Equal("Health: [00FF00FF]10 / 10", Play.Last(output, "Text_Stat_HP"));
@@ -67,7 +61,7 @@ public class StorehouseTest
 			+ "click Warehouse_List[0] ShowInfoItem;click Button_OpenPanel_Upgrade OpenPanel;click Button_Upgrade_Item UpgradeItem");
 		Assert.Equal("You get: 15", Play.Last(output, "Text_Text_HowMuchForBreak"));
 		Assert.Contains("Text_Materials: 15\nText_Warehouse_Value: Storehouse: 4 / 12", output);
-		Assert.StartsWith("hidden", Shown(output, "Warehouse_List[1]"));
+		Assert.StartsWith("hidden", Play.Last(output, "Warehouse_List[1]"));
 		Assert.Contains("Text_Cost_Upgrade_Material: 15 / 3\nText_Cost_Upgrade_Gold: 1,000 k / 5", output);
 		Assert.Equal("12", Play.Last(output, "Text_Materials"));
 		Assert.Equal("999 k", Play.Last(output, "Text_Gold"));
@@ -86,7 +80,7 @@ public class StorehouseTest
 		Assert.Contains("Inv_Text_Attrib_1: Damage: 7[FF0000FF] (-12)\nInv_Text_Attrib_2: Hit chance: 75%[FF0000FF] (-1%)", output);
 		Assert.Equal("7", Play.Last(output, "Text_Click_Damage"));
 		Assert.Equal("Storehouse: 4 / 12", Play.Last(output, "Text_Warehouse_Value"));
-		Assert.StartsWith("shown, sprite Weapon_2,", Shown(output, "Warehouse_List[0]/SpriteItem"));
+		Assert.StartsWith("shown, sprite Weapon_2,", Play.Last(output, "Warehouse_List[0]/SpriteItem"));
 		Assert.Equal("Damage: 19[00FF00FF] (+12)", Play.Last(output, "Inv_Text_Attrib_1"));
 		Assert.Equal("Hit chance: 76%[00FF00FF] (+1%)", Play.Last(output, "Inv_Text_Attrib_2"));
 	}
@@ -96,8 +90,8 @@ public class StorehouseTest
 	{
 		string output = Storehouse().Run(Open + "click Warehouse_List[2] ShowInfoItem;click Button_Equip Equip_Item;click Warehouse_List[3] ShowInfoItem;click Button_Equip Equip_Item;"
 			+ "show Slot_Ring_1/SpriteItem;show Slot_Ring_2/SpriteItem");
-		Assert.StartsWith("shown, sprite Ring_1,", Shown(output, "Slot_Ring_1/SpriteItem"));
-		Assert.StartsWith("shown, sprite Ring_2,", Shown(output, "Slot_Ring_2/SpriteItem"));
+		Assert.StartsWith("shown, sprite Ring_1,", Play.Last(output, "Slot_Ring_1/SpriteItem"));
+		Assert.StartsWith("shown, sprite Ring_2,", Play.Last(output, "Slot_Ring_2/SpriteItem"));
 		Assert.Equal("Critical damage: [00FF00FF]2.7x", Play.Last(output, "Text_Stat_CritValue"));
 		Assert.Equal("Storehouse: 3 / 12", Play.Last(output, "Text_Warehouse_Value"));
 	}
@@ -116,8 +110,8 @@ public class StorehouseTest
 			ObscuredPrefs.SetBool("Slot_Weapon_isEquiped", true);
 			ObscuredPrefs.SetDouble("Slot_Weapon_Attrib_1", 65.34);
 		}).Run(Open + "click Slot_Weapon ShowInfoItem;click Button_Unequip Unequip_Item;show Button_Unequip;show Slot_Weapon/SpriteItem");
-		Assert.StartsWith("shown, sprite Innactive_Button_1,", Shown(output, "Button_Unequip"));
-		Assert.StartsWith("shown, sprite Weapon_3,", Shown(output, "Slot_Weapon/SpriteItem"));
+		Assert.StartsWith("shown, sprite Innactive_Button_1,", Play.Last(output, "Button_Unequip"));
+		Assert.StartsWith("shown, sprite Weapon_3,", Play.Last(output, "Slot_Weapon/SpriteItem"));
 		Assert.Equal("Short Sword", Play.Last(output, "Inv_Text_NameItem"));
 		Assert.Equal("65", Play.Last(output, "Text_Click_Damage"));
 		Assert.Equal("Storehouse: 12 / 12", Play.Last(output, "Text_Warehouse_Value"));
@@ -130,7 +124,7 @@ public class StorehouseTest
 		foreach (Play play in new[] { Storehouse(1000000, 14), Storehouse(99, 1000) })
 		{
 			string output = play.Run(upgrade);
-			Assert.StartsWith("shown, sprite Innactive_Button_1,", Shown(output, "Button_Upgrade_Item"));
+			Assert.StartsWith("shown, sprite Innactive_Button_1,", Play.Last(output, "Button_Upgrade_Item"));
 			Assert.Contains("Warehouse_List[1]/Text_Level_Item: shown, text \"\"", output);
 			Assert.Equal("Iron Dagger", Play.Last(output, "Inv_Text_NameItem"));
 		}
@@ -148,17 +142,17 @@ public class StorehouseTest
 			+ "click Warehouse_List[1] ShowInfoItem;click Button_OpenPanel_Upgrade OpenPanel;click Button_Upgrade_Item UpgradeItem");
 		string output = play.Run(Open + "show Slot_Weapon/SpriteItem;show Slot_Weapon/Text_Level_Item;show Slot_Ring_1/SpriteItem;show Slot_Helmet/SpriteItem;"
 			+ "show Warehouse_List[0]/SpriteItem;show Warehouse_List[1]/SpriteItem;show Warehouse_List[1]/Text_Level_Item;show Warehouse_List[1]/HellSprite;show Warehouse_List[2];show Warehouse_List[3];show Warehouse_List[4]");
-		Assert.StartsWith("shown, sprite Weapon_1,", Shown(output, "Slot_Weapon/SpriteItem"));
+		Assert.StartsWith("shown, sprite Weapon_1,", Play.Last(output, "Slot_Weapon/SpriteItem"));
 		Assert.Contains("Slot_Weapon/Text_Level_Item: shown, text \"+1\"", output);
-		Assert.StartsWith("shown, sprite Ring_1,", Shown(output, "Slot_Ring_1/SpriteItem"));
-		Assert.StartsWith("hidden", Shown(output, "Slot_Helmet/SpriteItem"));
-		Assert.StartsWith("shown, sprite Weapon_2,", Shown(output, "Warehouse_List[0]/SpriteItem"));
-		Assert.StartsWith("shown, sprite Helmet_2,", Shown(output, "Warehouse_List[1]/SpriteItem"));
+		Assert.StartsWith("shown, sprite Ring_1,", Play.Last(output, "Slot_Ring_1/SpriteItem"));
+		Assert.StartsWith("hidden", Play.Last(output, "Slot_Helmet/SpriteItem"));
+		Assert.StartsWith("shown, sprite Weapon_2,", Play.Last(output, "Warehouse_List[0]/SpriteItem"));
+		Assert.StartsWith("shown, sprite Helmet_2,", Play.Last(output, "Warehouse_List[1]/SpriteItem"));
 		Assert.Contains("Warehouse_List[1]/Text_Level_Item: shown, text \"+1\"", output);
-		Assert.StartsWith("shown", Shown(output, "Warehouse_List[1]/HellSprite"));
-		Assert.StartsWith("hidden", Shown(output, "Warehouse_List[2]"));
-		Assert.StartsWith("hidden", Shown(output, "Warehouse_List[3]"));
-		Assert.StartsWith("hidden", Shown(output, "Warehouse_List[4]"));
+		Assert.StartsWith("shown", Play.Last(output, "Warehouse_List[1]/HellSprite"));
+		Assert.StartsWith("hidden", Play.Last(output, "Warehouse_List[2]"));
+		Assert.StartsWith("hidden", Play.Last(output, "Warehouse_List[3]"));
+		Assert.StartsWith("hidden", Play.Last(output, "Warehouse_List[4]"));
 		Assert.Equal("Storehouse: 2 / 12", Play.Last(output, "Text_Warehouse_Value"));
 		Assert.Equal("Tap damage: [00FF00FF]8", Play.Last(output, "Text_Stat_ClickDamage"));
 		Assert.Equal("62", Play.Last(output, "Text_Materials"));

@@ -148,10 +148,6 @@ namespace UnityEngine
 			get { return parentTransform == null ? local : parentTransform.position + local; }
 			set { local = parentTransform == null ? value : value - parentTransform.position; }
 		}
-
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int index) { return children[index]; }
 	}
 
 	public class Collider : Component

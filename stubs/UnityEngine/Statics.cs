@@ -149,8 +149,6 @@ namespace UnityEngine
 			if (Logged != null) Logged(text);
 		}
 
-		public static void LogError(object message) { Log("Error: " + message); }
-
 		public static void LogException(Exception e) { Log("Exception: " + e); }
 	}
 
