@@ -30,8 +30,6 @@ namespace UnityEngine
 		public static double time;
 		public static int loadedLevel = -1;
 		public static bool quitRequested;
-		/// <summary>Every exception a script threw, as Unity would log it; the frame goes on.</summary>
-		public static readonly List<Exception> exceptions = new List<Exception>();
 		/// <summary>Runs before each frame; the speed-hack detector stand-in hooks in here.</summary>
 		public static event Action FrameStarting;
 
@@ -221,7 +219,6 @@ namespace UnityEngine
 			}
 			catch (TargetInvocationException e)
 			{
-				exceptions.Add(e.InnerException);
 				Debug.LogException(e.InnerException);
 			}
 			return true;

@@ -1,6 +1,5 @@
 // Stand-in for Unity's media, physics and camera components. They remember what they were told to
 // do; nothing is drawn or heard.
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -34,11 +33,9 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		public string played;
+		public void Play() { }
 
-		public void Play() { played = name; }
-
-		public void Play(string animation) { played = animation; }
+		public void Play(string animation) { }
 	}
 
 	public struct AnimatorStateInfo
@@ -51,21 +48,19 @@ namespace UnityEngine
 	public class Animator : Behaviour
 	{
 		public string state = "Idle";
-		public readonly List<string> triggers = new List<string>();
 
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { state = state }; }
 
 		public void Play(string stateName) { state = stateName; }
 
-		public void SetTrigger(string trigger) { triggers.Add(trigger); }
+		public void SetTrigger(string trigger) { }
 	}
 
 	public class ParticleSystem : Component
 	{
 		public int maxParticles { get; set; }
-		public int plays;
 
-		public void Play() { plays++; }
+		public void Play() { }
 	}
 
 	/// <summary>The screen maps one to one onto the world's x and y; a ray looks along z.</summary>

@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum SystemLanguage { English, Russian, German, French, Spanish, Unknown }
+	public enum SystemLanguage { English, Russian, German }
 
 	public static class Application
 	{
@@ -57,7 +57,6 @@ namespace UnityEngine
 	{
 		public static float deltaTime { get; internal set; } = 1f / 60f;
 		public static float timeScale { get; set; } = 1f;
-		public static float time { get { return (float)Engine.time; } }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -103,9 +102,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new System.Random();
-
-		public static void InitState(int seed) { random = new System.Random(seed); }
+		static readonly System.Random random = new System.Random();
 
 		/// <summary>A float from min to max, both included.</summary>
 		public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
