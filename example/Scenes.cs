@@ -37,7 +37,7 @@ public static class Scenes
 	static readonly string[] Hidden =
 	{
 		"Window_Craft", "Window_Craft_Done", "Window_Inventory", "Window_Break", "Window_Upgrade", "Window_Cancel_Craft", "Panel_ExitTheGame",
-		"DeadScreen", "Panel_EnterName", "Panel_CheatDetected", "Panel_otziv", "Info_Lvl_Up", "Button_DoneCraft", "Timer", "Panel_Craft",
+		"DeadScreen", "Panel_EnterName", "Panel_CheatDetected", "Panel_otziv", "Info_Lvl_Up", "Button_DoneCraft", "Panel_Craft",
 		"Tutorial_Panel", "Tutorial_Panel_1", "Block_LocScroll", "Button_BeginCraft", "SelectedCraft_Rare", "Panel_Craft_Stats",
 		"Button_Equip", "Button_Unequip", "Button_Break_Item", "Button_OpenPanel_Upgrade", "TreasureDragon",
 		"Button_NewCraft",

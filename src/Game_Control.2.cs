@@ -280,6 +280,7 @@ public partial class Game_Control : MonoBehaviour
 	    // timer. Every other location needs 10 kills.
 	    if(CurrentLocation % 5 == 0)
         {
+            timerBoss = 30;
             timerBossActive = true;
             NeedMonsterKill = 1;
         }

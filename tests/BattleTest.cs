@@ -122,7 +122,10 @@ public class BattleTest
 	public void ABossNeedsOneKillIn30SecondsElseThePlayerGoesBackOneLocation()
 	{
 		Play play = Ready(() => { SureHit(2000); At(4, 4); Set("Slot_Shield_Rare", 68); });
-		string o = play.Run("wait 1;click Loc_Scene[3] ChangeLocation;wait 1;wait 30;show Timer");
+		string o = play.Run("wait 1;click Loc_Scene[3] ChangeLocation;wait 1");
+		Assert.Contains("Text_Timer_Boss: 29.0 сек", o);
+		// A relaunch on the boss starts its timer anew.
+		o = play.Run("wait 1;wait 30;show Timer");
 		Assert.Contains("Text_NeedKill: 0 / 1", o);
 		Assert.Contains("Text_Timer_Boss: 29.0 сек", o);
 		Assert.Equal("4", Play.Last(o, "Loc_Scene[2]/Text_Level"));

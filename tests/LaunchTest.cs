@@ -16,15 +16,16 @@ public class LaunchTest
 		{
 			ObscuredPrefs.SetString("PlayerName", "Bob");
 			ObscuredPrefs.SetInt("Level", 3);
-			ObscuredPrefs.SetInt("CurrentLocation", 2);
-			ObscuredPrefs.SetInt("LocationComplete", 1);
+			ObscuredPrefs.SetInt("CurrentLocation", 5);
+			ObscuredPrefs.SetInt("LocationComplete", 4);
 		});
 		string second = play.Run("wait 3;show");
 		Assert.Equal(id, Play.Last(second, "Text_player_id"));
 		Assert.Equal("1,234", Play.Last(second, "Text_Gold"));
 		Assert.Equal("3 - Bob", Play.Last(second, "Text_Level_And_Name"));
-		Assert.Equal("2", Play.Last(second, "Loc_Scene[2]/Text_Level"));
-		Assert.StartsWith("28", Play.Last(second, "Text_Enemy_HP"));
+		Assert.Equal("5", Play.Last(second, "Loc_Scene[2]/Text_Level"));
+		Assert.Equal("27.0 сек", Play.Last(second, "Text_Timer_Boss"));
+		Assert.StartsWith("1,056", Play.Last(second, "Text_Enemy_HP"));
 		Assert.NotNull(Play.Last(second, "NameEnemy"));
 	}
 

@@ -51,15 +51,25 @@ public class SettingsTest
 	}
 
 	[Fact]
-	public void ResetWipesTheSaveAndOpensTheTutorialsStart()
+	public void ResetWipesTheSaveAndOpensTheTutorialsStartAndWhatIsPlayedAfterIsKept()
 	{
 		Play play = new Play();
 		play.PastTutorial(1234);
 		play.Save(() => ObscuredPrefs.SetInt("Level", 7));
-		string output = play.Run(Settings + "click Menu_About ClickButtonMenu;click Button_Reset Reset;wait 2");
-		Assert.Equal("1,234", Play.All(output, "Text_Gold")[0]);
-		Assert.Equal("0", Play.Last(output, "Text_Gold"));
-		Assert.Equal("1 - Player", Play.Last(output, "Text_Level_And_Name"));
-		Assert.Equal("Hey, traveler! Wait a moment!", Play.Last(output, "Text_story_right"));
+		Func<int, string> next = n => string.Join(";", Enumerable.Repeat("click Tutorial_Panel NextStep;wait 0.6", n));
+		string output = play.Run(Settings + "click Menu_About ClickButtonMenu;click Button_Reset Reset;wait 2;" + next(9)
+			+ ";type Text_Input_Name Ann;click Button_Ok_Name SaveName;wait 0.6;" + next(7) + ";"
+			+ string.Join(";", Enumerable.Repeat("tap Monster_Click_Button;wait 0.05", 60)) + ";wait 2");
+		Assert.Equal(new[] { "1,234", "0" }, Play.All(output, "Text_Gold").Take(2));
+		Assert.Contains("1 - Player", Play.All(output, "Text_Level_And_Name"));
+		Assert.Equal("Hey, traveler! Wait a moment!", Play.All(output, "Text_story_right")[0]);
+		string gold = Play.Last(output, "Text_Gold");
+		string kills = Play.Last(output, "Text_NeedKill");
+		Assert.NotEqual("0", gold);
+
+		string relaunch = play.Run("wait 1");
+		Assert.Equal("1 - Ann", Play.Last(relaunch, "Text_Level_And_Name"));
+		Assert.Equal(gold, Play.Last(relaunch, "Text_Gold"));
+		Assert.Equal(kills, Play.Last(relaunch, "Text_NeedKill"));
 	}
 }
