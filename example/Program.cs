@@ -50,13 +50,17 @@ public static class Program
 		switch (words[0])
 		{
 			case "wait":
-				Engine.Run(double.Parse(words[1], CultureInfo.InvariantCulture));
+				double seconds;
+				if (words.Length < 2 || !double.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) break;
+				Engine.Run(seconds);
 				return;
 			case "quit":
 				Engine.quitRequested = true;
 				return;
 			case "key":
-				Input.ReleaseKey((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+				KeyCode key;
+				if (words.Length < 2 || !Enum.TryParse(words[1], out key)) break;
+				Input.ReleaseKey(key);
 				Engine.Frame();
 				return;
 			case "show":
@@ -76,7 +80,7 @@ public static class Program
 				break;
 			case "click":
 				BoxCollider box = target.GetComponent<BoxCollider>();
-				if (!target.activeInHierarchy || box != null && !box.enabled)
+				if (!target.activeInHierarchy || box != null && (!box.enabled || Covered(target, box)))
 				{
 					Console.WriteLine(words[1] + " is not pressable");
 					return;
@@ -99,13 +103,21 @@ public static class Program
 				}
 				target.GetComponent<UILabel>().text = words[2];
 				string change;
-				if (InputChange.TryGetValue(words[1], out change)) Run("click Tutorial_Control " + change);
+				if (InputChange.TryGetValue(words[1], out change)) Engine.Call(Engine.Find("Tutorial_Control").GetComponent<Tutorial_Control>(), change);
 				break;
 			default:
 				Console.WriteLine("? " + line);
 				return;
 		}
 		Engine.Frame();
+	}
+
+	/// <summary>Whether a collider lies in front of the object's own, as the tutorial panel, the death screen and the lock do.</summary>
+	static bool Covered(GameObject target, BoxCollider box)
+	{
+		RaycastHit hit;
+		Vector3 p = target.transform.position + box.center;
+		return Physics.Raycast(new Ray(p), out hit) && hit.point.z < p.z;
 	}
 
 	static IEnumerable<UILabel> Labels()

@@ -276,6 +276,12 @@ public static class Scenes
 		{
 			foreach (string child in window.Value) Parent(child, window.Key);
 		}
+		// The name entry's OK lies over the tutorial panel; the death screen over the whole screen but for what it holds; the lock
+		// over the strip's entry it is moved to.
+		Obj("Button_Ok_Name").GetComponent<BoxCollider>().center = new Vector3(0, 0, -2);
+		Obj("DeadScreen").transform.localPosition = new Vector3(0, 0, -1);
+		Obj("DeadScreen").GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e6f, 1);
+		Obj("Block_LocScroll").GetComponent<BoxCollider>().center = new Vector3(0, 0, -1);
 		// The tap effects: each damage and forge number, crit and forge sprite sits in a holder that a tap moves to where it
 		// lands; like the other effects, none of them takes a touch.
 		string[][] effects = { new[] { "Damage_info", "Damage_holder" }, new[] { "Crit_sprite", "Crit_holder" }, new[] { "Craft_anim_sprite", "Craft_anim" },

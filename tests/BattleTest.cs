@@ -107,15 +107,17 @@ public class BattleTest
 	[Fact]
 	public void TheTenthKillOpensTheNextLocationAndTheStripGoesBack()
 	{
+		// Location 2 is locked until the tenth kill: the lock takes the press on its entry.
 		Play play = Ready(() => { SureHit(100); Set("CurrentMonsterKill", 9); });
-		string o = play.Run("wait 1;" + Tap + ";wait 0.7");
+		string o = play.Run("wait 1;click Loc_Scene[3] ChangeLocation;wait 0.1;" + Tap + ";wait 0.7");
+		Assert.Contains("Loc_Scene[3] is not pressable", o);
 		Assert.Equal("0 / 10", Play.Last(o, "Text_NeedKill"));
 		Assert.Equal("2", Play.Last(o, "Loc_Scene[2]/Text_Level"));
 		Assert.Equal(28, Hp(Play.Last(o, "Text_Enemy_HP")));
-		o = play.Run("wait 1;click Loc_Scene[1] ChangeLocation;wait 0.1");
-		Assert.Contains("Loc_Scene[2]/Text_Level: 2", o);
-		Assert.Equal("1", Play.Last(o, "Loc_Scene[2]/Text_Level"));
-		Assert.Equal(10, Hp(Play.Last(o, "Text_Enemy_HP")));
+		o = play.Run("wait 1;click Loc_Scene[1] ChangeLocation;wait 0.1;click Loc_Scene[3] ChangeLocation;wait 0.1");
+		Assert.Equal(new[] { "2", "1", "2" }, Play.All(o, "Loc_Scene[2]/Text_Level"));
+		Assert.Contains("Text_Enemy_HP: 10 ", o);
+		Assert.Equal(28, Hp(Play.Last(o, "Text_Enemy_HP")));
 	}
 
 	[Fact]
@@ -152,8 +154,12 @@ public class BattleTest
 	{
 		// Location 11 strikes for 11, more than the 10 hp of level 1.
 		Play play = Ready(() => { SureHit(5); At(11, 10); });
-		string o = play.Run("wait 1;" + Tap + ";wait 2.1;show DeadScreen;click Button_Ressurect Ressurect;wait 5.5;click Button_Ressurect Ressurect;show DeadScreen;show Player_HP_Slider;show HP_Monster");
+		string o = play.Run("wait 1;" + Tap + ";wait 2.1;show DeadScreen;click Button_Ressurect Ressurect;" + Tap + ";click Button_NewCraft OpenPanel;wait 5.5;"
+			+ "click Button_Ressurect Ressurect;show DeadScreen;show Player_HP_Slider;show HP_Monster");
+		// Under the death screen neither the monster nor the forge's button takes a press.
 		Assert.Contains("Text_Enemy_HP: 1,195 ", o);
+		Assert.DoesNotContain("Text_Enemy_HP: 1,190 ", o);
+		Assert.Contains("Button_NewCraft is not pressable", o);
 		Assert.Contains("Text_Timer_Ressurect: Ваше воскрешение возможно через 5...", o);
 		Assert.Contains("Button_Ressurect is not pressable", o);
 		Assert.Equal(1, Count(o, "Ad: interstitial shown"));

@@ -155,9 +155,10 @@ namespace UnityEngine
 		public bool enabled { get; set; } = true;
 	}
 
-	/// <summary>A box around the object's position; a touch inside it hits the object.</summary>
+	/// <summary>A box around the object's position moved by center; a touch inside it hits the object.</summary>
 	public class BoxCollider : Collider
 	{
+		public Vector3 center;
 		public Vector3 size = new Vector3(1, 1, 1);
 	}
 }

@@ -76,20 +76,22 @@ namespace UnityEngine
 		{
 			hit = new RaycastHit();
 			BoxCollider best = null;
+			float bestZ = 0;
 			foreach (GameObject go in Engine.Objects)
 			{
 				if (!go.activeInHierarchy) continue;
 				BoxCollider box = go.GetComponent<BoxCollider>();
 				if (box == null || !box.enabled) continue;
-				Vector3 p = go.transform.position;
+				Vector3 p = go.transform.position + box.center;
 				if (System.Math.Abs(ray.origin.x - p.x) <= box.size.x / 2 && System.Math.Abs(ray.origin.y - p.y) <= box.size.y / 2
-					&& (best == null || p.z < best.transform.position.z))
+					&& (best == null || p.z < bestZ))
 				{
 					best = box;
+					bestZ = p.z;
 				}
 			}
 			if (best == null) return false;
-			hit = new RaycastHit { collider = best, point = new Vector3(ray.origin.x, ray.origin.y, best.transform.position.z) };
+			hit = new RaycastHit { collider = best, point = new Vector3(ray.origin.x, ray.origin.y, bestZ) };
 			return true;
 		}
 	}
