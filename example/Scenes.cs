@@ -43,6 +43,13 @@ public static class Scenes
 		"Button_NewCraft",
 	};
 
+	/// <summary>The windows and dialogs, each layer shown over those before it, the last (the dialogs) over the death screen too; the tutorial panel lies over all.</summary>
+	static readonly string[][] Layers =
+	{
+		new[] { "Window_Craft", "Window_Craft_Done", "Window_Inventory" }, new[] { "Window_Break", "Window_Upgrade", "Window_Cancel_Craft" },
+		new[] { "Panel_ExitTheGame", "Panel_otziv", "Panel_CheatDetected" },
+	};
+
 	/// <summary>Where objects sit: a window and what it holds.</summary>
 	static readonly Dictionary<string, string[]> Children = new Dictionary<string, string[]>
 	{
@@ -269,16 +276,31 @@ public static class Scenes
 		// The name entry's OK waits for a name; the tutorial panel lies over the whole screen and takes every touch while its collider is on.
 		Obj("Button_Ok_Name").GetComponent<UISprite>().spriteName = "Innactive_Button_1";
 		Obj("Button_Ok_Name").GetComponent<BoxCollider>().enabled = false;
-		Obj("Tutorial_Panel").transform.localPosition = new Vector3(0, 0, -1);
+		Obj("Tutorial_Panel").transform.localPosition = new Vector3(0, 0, -1 - Layers.Length);
 		Obj("Tutorial_Panel").GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e6f, 1);
 
 		foreach (KeyValuePair<string, string[]> window in Children)
 		{
 			foreach (string child in window.Value) Parent(child, window.Key);
 		}
+		// Each shown window lies over the whole screen but for what it holds, and over the windows of the layers before it; the
+		// scripts move a window's transform, so its collider's center and its parts sit in front. A window parked off the screen
+		// (position_window_close) covers nothing.
+		for (int layer = 1; layer <= Layers.Length; layer++)
+		{
+			foreach (GameObject window in Layers[layer - 1].Select(Obj))
+			{
+				window.GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e3f, 1);
+				window.GetComponent<BoxCollider>().center = new Vector3(0, 0, -layer);
+				foreach (Transform part in named.Values.Select(o => o.transform).Where(t => t.parent == window.transform))
+				{
+					part.localPosition = new Vector3(part.localPosition.x, part.localPosition.y, -layer);
+				}
+			}
+		}
 		// The name entry's OK lies over the tutorial panel; the death screen over the whole screen but for what it holds; the lock
 		// over the strip's entry it is moved to.
-		Obj("Button_Ok_Name").GetComponent<BoxCollider>().center = new Vector3(0, 0, -2);
+		Obj("Button_Ok_Name").GetComponent<BoxCollider>().center = new Vector3(0, 0, -2 - Layers.Length);
 		Obj("DeadScreen").transform.localPosition = new Vector3(0, 0, -1);
 		Obj("DeadScreen").GetComponent<BoxCollider>().size = new Vector3(1e6f, 1e6f, 1);
 		Obj("Block_LocScroll").GetComponent<BoxCollider>().center = new Vector3(0, 0, -1);

@@ -343,9 +343,10 @@ public class Control_Click : MonoBehaviour
 						{
 							Game_Control.Stat_Player_Dead++;
 							ObscuredPrefs.SetInt("Stat_Player_Dead", Game_Control.Stat_Player_Dead);
-							// The resurrect button stays unclickable until Update sees
-							// timer_ressurect drop below zero.
+							// The resurrect button stays unclickable, and marked inactive, until Update
+							// sees timer_ressurect drop below zero.
 							Button_Ressurect.GetComponent<BoxCollider>().enabled = false;
+							Button_Ressurect.spriteName = "Innactive_Button_1";
 							Game_Control.PlayerDead = true;
 							NGUITools.SetActive(DeadScreen, true);
 							// 5.49 rather than 5.5 keeps the "{0:#0}" countdown text starting at

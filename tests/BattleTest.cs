@@ -19,7 +19,7 @@ public class BattleTest
 	}
 
 	/// <summary>A worn weapon of this click damage that never misses.</summary>
-	static void SureHit(double damage)
+	internal static void SureHit(double damage)
 	{
 		ObscuredPrefs.SetBool("Slot_Weapon_isEquiped", true);
 		ObscuredPrefs.SetInt("Slot_Weapon_Rare", 30);
@@ -155,19 +155,26 @@ public class BattleTest
 		// Location 11 strikes for 11, more than the 10 hp of level 1.
 		Play play = Ready(() => { SureHit(5); At(11, 10); });
 		string o = play.Run("wait 1;" + Tap + ";wait 2.1;show DeadScreen;click Button_Ressurect Ressurect;" + Tap + ";click Button_NewCraft OpenPanel;wait 5.5;"
-			+ "click Button_Ressurect Ressurect;show DeadScreen;show Player_HP_Slider;show HP_Monster");
+			+ "click Button_Ressurect Ressurect;show DeadScreen;show Player_HP_Slider;show HP_Monster;wait 4;show DeadScreen;wait 5;click Button_Ressurect Ressurect;show DeadScreen");
 		// Under the death screen neither the monster nor the forge's button takes a press.
 		Assert.Contains("Text_Enemy_HP: 1,195 ", o);
 		Assert.DoesNotContain("Text_Enemy_HP: 1,190 ", o);
 		Assert.Contains("Button_NewCraft is not pressable", o);
 		Assert.Contains("Text_Timer_Ressurect: Ваше воскрешение возможно через 5...", o);
 		Assert.Contains("Button_Ressurect is not pressable", o);
-		Assert.Equal(1, Count(o, "Ad: interstitial shown"));
+		// One interstitial a death.
+		Assert.Equal(2, Count(o, "Ad: interstitial shown"));
 		Assert.Equal("Вы можете воскреситься!", Play.Last(o, "Text_Timer_Ressurect"));
-		Assert.StartsWith("hidden", Play.Last(o, "DeadScreen"));
+		// A second death in the same launch is undone the same way.
+		Assert.Equal(new[] { "shown", "hidden", "shown", "hidden" }, Play.All(o, "DeadScreen").Select(s => s.Split(',')[0]));
 		Assert.Equal(1, Value(o, "Player_HP_Slider"));
 		Assert.Equal(1, Value(o, "HP_Monster"));
 		Assert.Equal(1200, Hp(Play.Last(o, "Text_Enemy_HP")));
+		// The exit dialog lies over the death screen and is answered there.
+		o = play.Run("wait 3.5;show DeadScreen;key Escape;click Button_Exit_No ClosePanel;show Panel_ExitTheGame;key Escape;click Button_Exit_Yes ExitGame");
+		Assert.StartsWith("shown", Play.Last(o, "DeadScreen"));
+		Assert.StartsWith("hidden", Play.Last(o, "Panel_ExitTheGame"));
+		Assert.Contains("Quit", o);
 	}
 
 	[Fact]

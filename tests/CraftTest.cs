@@ -74,7 +74,7 @@ public class CraftTest
 	[Fact]
 	public void CancellingRefundsHalfOfTheCostAndClearsTheForge()
 	{
-		string output = Forge(100).Run(Open + Plus + Begin + Tap + "click Button_Cancel_Craft OpenPanel;click Button_Cancel_Craft CalculateCancelCraft;"
+		string output = Forge(100).Run(Open + Plus + Begin + Tap + "click Button_Cancel_Craft CalculateCancelCraft;click Button_Cancel_Craft OpenPanel;"
 			+ "click Button_Yes_Cancel_Craft CancelCraft;click Button_Yes_Cancel_Craft ClosePanel;show Window_Cancel_Craft;show Panel_Craft;show Button_NewCraft");
 		Assert.Equal("5", Play.Last(output, "Text_Gold_ForCancelCraft"));
 		Assert.Equal(new[] { "100", "90", "95" }, Play.All(output, "Text_Gold"));

@@ -25,7 +25,7 @@ public class StorehouseTest
 	}
 
 	/// <summary>Writes a storehouse slot under the keys LoadInventory reads.</summary>
-	static void Put(int slot, string type, int rare, int quality, double attrib1, double attrib2)
+	internal static void Put(int slot, string type, int rare, int quality, double attrib1, double attrib2)
 	{
 		ObscuredPrefs.SetInt("InventorySlot_ItemID" + slot, slot + 1);
 		ObscuredPrefs.SetString("InventorySlot_TypeItem" + slot, type);
