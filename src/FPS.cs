@@ -19,10 +19,10 @@ public class FPS : MonoBehaviour {
 
 	private void Update()
     {
-		_timeleft -= Time.deltaTime;
-		// Adds each frame's rate scaled by timeScale. The label shows the mean over about 0.5 s;
-		// e.g. 0.02 s frames at scale 1 show 50.00.
-		_accum += Time.timeScale/Time.deltaTime;
+		_timeleft -= Time.unscaledDeltaTime;
+		// Adds each frame's rate scaled by timeScale, so a pause shows 0. The label shows the mean
+		// over about 0.5 s of real time; e.g. 0.02 s frames at scale 1 show 50.00.
+		_accum += Time.timeScale/Time.unscaledDeltaTime;
 		++_frames;
 		
 		if (_timeleft <= 0) 

@@ -11,7 +11,7 @@ public partial class Game_Control : MonoBehaviour
 	void Awake()
 	{   
 		// Отключаем таймаут
-        Screen.sleepTimeout = (int) 0;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         Localization.language = ObscuredPrefs.GetString("Language", "English");
         PlayerName = ObscuredPrefs.GetString("PlayerName", "Player");
         // An unrecognised saved language leaves the checkmark where it already is.

@@ -285,7 +285,7 @@ public partial class Game_Control : MonoBehaviour
 			Materials=Materials-Cost_Material_Upgrade;
 			// Banks 75% of the spent material, rounded down, for a later break. Example: spending
 			// 200 banks 150.
-			ObscuredDouble mat_for_break=Convert.ToInt32(Math.Floor(Cost_Material_Upgrade*0.75));
+			ObscuredDouble mat_for_break=Math.Floor(Cost_Material_Upgrade*0.75);
 			Item.SelectedItem.MaterialForBreak=Item.SelectedItem.MaterialForBreak+mat_for_break;
 			Item.SelectedItem.Level=Item.SelectedItem.Level+1;
 			Item.SelectedItem.Text_Level_Item.text="+"+Item.SelectedItem.Level;

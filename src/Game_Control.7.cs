@@ -144,12 +144,12 @@ public partial class Game_Control : MonoBehaviour
 				NGUITools.SetActive (Loc_Scene [4].gameObject, true);
 			}
 			
-			// Near the first locations, and near MaxLevel, the entries to the left are hidden so
-			// that no numbers of 0 or below are shown.
-			if (Loc_Scene [2].NumberLoc == 1 || Loc_Scene [2].NumberLoc == MaxLevel - 2) {
+			// Near the first locations the entries to the left are hidden so that no numbers of 0 or
+			// below are shown.
+			if (Loc_Scene [2].NumberLoc == 1) {
 				NGUITools.SetActive (Loc_Scene [0].gameObject, false);
 				NGUITools.SetActive (Loc_Scene [1].gameObject, false);
-			} else if (Loc_Scene [2].NumberLoc == 2 || Loc_Scene [2].NumberLoc == MaxLevel - 1) {
+			} else if (Loc_Scene [2].NumberLoc == 2) {
 				NGUITools.SetActive (Loc_Scene [1].gameObject, true);
 				NGUITools.SetActive (Loc_Scene [0].gameObject, false);
 			} else if (Loc_Scene [2].NumberLoc == 3 || Loc_Scene [2].NumberLoc == MaxLevel) {

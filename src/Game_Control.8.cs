@@ -37,6 +37,10 @@ public partial class Game_Control : MonoBehaviour
             NGUITools.SetActive(TreasureDragon.Shadow.gameObject, true);
             NGUITools.SetActive(Control_Click.CurrentEnemy.gameObject, true);
         }
+        else
+        {
+            NGUITools.SetActive(TreasureDragon.Shadow.gameObject, true);
+        }
     }
 
     public void Setting_Quality_Middle()

@@ -211,7 +211,7 @@ public class Item : MonoBehaviour
                         }
                         else
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 + (Game_Control.GC.Slot_Weapon.Attrib_1 * ((int)Game_Control.GC.Slot_Weapon.Level * 0.2f) - 1f));
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 - (Game_Control.GC.Slot_Weapon.Attrib_1 * ((int)Game_Control.GC.Slot_Weapon.Level * 0.2f) + 1f));
                         }
                         if ((double)checkcolor > 0)
                         {
@@ -251,7 +251,7 @@ public class Item : MonoBehaviour
                                 }
                                 else if ((75 + (int)Rare - 1) > 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (+" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (" + checkcolor + "%)";
                                 }
                             }
                             else if ((75 + (int)Rare - 1) <= 100)

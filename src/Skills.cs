@@ -51,8 +51,7 @@ public class Skills : MonoBehaviour {
 					color_auto_need[i] = "FF8181FF";
 					
 					// Запрещаем прокачку
-					if (Game_Control.GC.Button_Upgrade_Skill.spriteName == "Button_1")
-						block_auto = true;
+					block_auto = true;
 				}
 				else
 				{

@@ -118,6 +118,11 @@ public class BattleTest
 		Assert.Equal(new[] { "2", "1", "2" }, Play.All(o, "Loc_Scene[2]/Text_Level"));
 		Assert.Contains("Text_Enemy_HP: 10 ", o);
 		Assert.Equal(28, Hp(Play.Last(o, "Text_Enemy_HP")));
+
+		// Two below the record, both entries to the left are shown.
+		o = Ready(() => At(8, 10)).Run("wait 0.5;show Loc_Scene[0];show Loc_Scene[1]");
+		Assert.StartsWith("shown", Play.Last(o, "Loc_Scene[0]"));
+		Assert.StartsWith("shown", Play.Last(o, "Loc_Scene[1]"));
 	}
 
 	[Fact]

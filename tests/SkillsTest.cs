@@ -41,7 +41,9 @@ public class SkillsTest
 	[Fact]
 	public void AWatchedVideoGivesASkillPointShownAtOnce()
 	{
-		string output = Saved(5, 0).Run(SkillsPage + "click Skills_List[8] Select;click ShowAd_Button ShowVideo;show Button_Upgrade_Skill");
+		string output = Saved(5, 0).Run(SkillsPage + "click Skills_List[0] Select;show Button_Upgrade_Skill;click Skills_List[8] Select;click ShowAd_Button ShowVideo;show Button_Upgrade_Skill");
+		// Auto-craft, with the forge skills below it, stays shut with no point as well.
+		Assert.StartsWith("shown, not pressable", Play.All(output, "Button_Upgrade_Skill")[0]);
 		Assert.Contains("Ad: rewarded video shown", output);
 		Assert.Equal("Skill points: [00FF00FF]1", Play.Last(output, "Text_Free_Point_Skill"));
 		Assert.StartsWith("shown, sprite Button_1", Play.Last(output, "Button_Upgrade_Skill"));

@@ -69,6 +69,13 @@ public class StorehouseTest
 		Assert.Equal("Level 1. Damage: [b]8", Play.Last(output, "Text_Current_Attrib_1"));
 		Assert.Equal("12 / 4", Play.Last(output, "Text_Cost_Upgrade_Material"));
 		Assert.Equal("+1", Play.Last(output, "Warehouse_List[0]/Text_Level_Item"));
+
+		// A cost past the int range still upgrades, and three quarters of it are banked for a break.
+		output = Storehouse(1000000, 4e9, () => { ObscuredPrefs.SetInt("InventorySlot_Level0", 1); ObscuredPrefs.SetDouble("InventorySlot_CostUp_Material0", 3e9); })
+			.Run(Open + "click Warehouse_List[0] ShowInfoItem;click Button_OpenPanel_Upgrade OpenPanel;click Button_Upgrade_Item UpgradeItem;click Button_Close_Upgrade ClosePanel;click Button_Break_Item OpenPanel");
+		Assert.Equal("+2", Play.Last(output, "Warehouse_List[0]/Text_Level_Item"));
+		Assert.Equal("1,000 m", Play.Last(output, "Text_Materials"));
+		Assert.Equal("You get: 2,250,000,003", Play.Last(output, "Text_Text_HowMuchForBreak"));
 	}
 
 	[Fact]

@@ -174,7 +174,7 @@ namespace UnityEngine
 				Time.deltaTime = FixedStep;
 				Each("FixedUpdate");
 			}
-			Time.deltaTime = dt;
+			Time.deltaTime = Time.unscaledDeltaTime = dt;
 			Each("Update");
 			foreach (Pending p in invokes.Where(p => p.due <= time + 1e-6).ToList())
 			{

@@ -56,6 +56,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime { get; internal set; } = 1f / 60f;
+		public static float unscaledDeltaTime { get; internal set; } = 1f / 60f;
 		public static float timeScale { get; set; } = 1f;
 	}
 
@@ -91,6 +92,11 @@ namespace UnityEngine
 			touches.Clear();
 			keysUp.Clear();
 		}
+	}
+
+	public static class SleepTimeout
+	{
+		public const int NeverSleep = -1;
 	}
 
 	public static class Screen
