@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 
@@ -133,8 +132,6 @@ public class Control_Click : MonoBehaviour
 
 
 
-    static Dictionary<string, int> io;
-	static Dictionary<string, int> ip;
 
 
 
@@ -224,7 +221,7 @@ public class Control_Click : MonoBehaviour
                 {
                     // Regen is skill level × 0.2 HP per second. Level 5 gives 1 HP/s. The next
                     // check clamps the result to Player_HP_Max.
-                    Game_Control.Player_HP_Current += (ObscuredInt)Game_Control.GC.Skills_List[10].Level * 0.2f * Time.deltaTime; // Хилка (10 лвл)
+                    Game_Control.Player_HP_Current += Game_Control.GC.Skills_List[10].Level * 0.2f * Time.deltaTime; // Хилка (10 лвл)
 
                     if (Game_Control.Player_HP_Current > Game_Control.Player_HP_Max)
                     {
@@ -597,9 +594,8 @@ void Update ()
 
         }
 
-		// Experience is cast to int before the division so the bar uses whole points. For example,
-		// 700 of 1200 gives about 0.58.
-		Exp_Progress.value = (int)Game_Control.CurrentExp / (float)(1000 + (Game_Control.Level * 100 - 100)); // Ставим прогресс
+		// For example, 700 of 1200 gives about 0.58.
+		Exp_Progress.value = Game_Control.CurrentExp / (float)(1000 + (Game_Control.Level * 100 - 100)); // Ставим прогресс
 	}
 
     /// <summary>

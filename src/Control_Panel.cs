@@ -41,7 +41,7 @@ public class Control_Panel : MonoBehaviour
                     Control_Click.CC.CompleteCraft();
                     NGUITools.SetActive(Control_Click.CC.Button_DoneCraft, false);
                     //chỉ hiện ra nút, ko tương tác được
-                    Tutorial_Control.Step_Part = (int)Tutorial_Control.Tutorial.Click_Open_Recipe;
+                    Tutorial_Control.Step_Part = Tutorial_Control.Tutorial.Click_Open_Recipe;
                     Tutorial_Control.TC.NextStep();
                     Tutorial_Control.TC.Button_GetCraft_DoneCraft.spriteName ="Innactive_Button_1";
                     Tutorial_Control.TC.Button_GetCraft_DoneCraft.GetComponent<BoxCollider>().enabled = false;

@@ -41,7 +41,7 @@ public class Craft_Control : MonoBehaviour
 		NGUITools.SetActive(Game_Control.GC.Slider_Percent_Progress_Craft.gameObject, false);
 
 		ItemCraftType = CurrentType_ItemCraft;
-		switch ((string)ItemCraftType)
+		switch (ItemCraftType)
 		{
 		case "Weapon":
 			// если текущий уровень предмета меньше чем количество предметов всего, которые имеются для перепродажи...
@@ -139,7 +139,7 @@ public class Craft_Control : MonoBehaviour
 		// then raised to depth 5 and its icon to 7, so it draws above the others.
 		if (Game_Control.GC.PrevTabCraft != this.GetComponent<UISprite>())
 		{
-			Game_Control.GC.PrevTabCraft.depth = (int)Game_Control.GC.PrevTabCraft.GetComponent<Craft_Control>().DepthSprite;
+			Game_Control.GC.PrevTabCraft.depth = Game_Control.GC.PrevTabCraft.GetComponent<Craft_Control>().DepthSprite;
 			Game_Control.GC.PrevTabCraft.GetComponent<Craft_Control>().Icon_Item_Craft.applyGradient = true;
 			Game_Control.GC.PrevTabCraft.applyGradient = true;
 			Game_Control.GC.PrevTabCraft = this.GetComponent<UISprite>();
@@ -181,11 +181,11 @@ public class Craft_Control : MonoBehaviour
 		SelectedCraft_Rare.parent = this.transform;
 		SelectedCraft_Rare.transform.localPosition = positionSelectedCraft_Rare;
 
-		switch ((string)ItemCraftType) 
+		switch (ItemCraftType) 
 		{
 		case "Weapon":
 			// выводим информацию о текущем прогрессе отработанных предметов (на отработку)
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Weapon / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Weapon / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Weapon + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_weapon_count"), (10 - Game_Control.Curr_Exp_Craft_Weapon)) + ":\n \n " + '„' + Localization.Get("name_Weapon_" + Game_Control.Level_Craft_Weapon) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Weapon;
@@ -193,7 +193,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Armor":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Armor / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Armor / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Armor + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_armor_count"), (10 - Game_Control.Curr_Exp_Craft_Armor)) + ":\n \n " + '„' + Localization.Get("name_Armor_" + Game_Control.Level_Craft_Armor) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Armor;
@@ -201,7 +201,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Helmet":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Helmet / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Helmet / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Helmet + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_helmet_count"), (10 - Game_Control.Curr_Exp_Craft_Helmet)) + ":\n \n " + '„' + Localization.Get("name_Helmet_" + Game_Control.Level_Craft_Helmet) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Helmet;
@@ -209,7 +209,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Shield":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Shield / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Shield / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Shield + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_shield_count"), (10 - Game_Control.Curr_Exp_Craft_Shield)) + ":\n \n " + '„' + Localization.Get("name_Shield_" + Game_Control.Level_Craft_Shield) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Shield;
@@ -217,7 +217,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Boots":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Boots / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Boots / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Boots + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_boots_count"), (10 - Game_Control.Curr_Exp_Craft_Boots)) + ":\n \n " + '„' + Localization.Get("name_Boots_" + Game_Control.Level_Craft_Boots) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Boots;
@@ -225,7 +225,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Necklaces":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Necklaces / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Necklaces / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Necklaces + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_necklaces_count"), (10 - Game_Control.Curr_Exp_Craft_Necklaces)) + ":\n \n " + '„' + Localization.Get("name_Necklaces_" + Game_Control.Level_Craft_Necklaces) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Necklaces;
@@ -233,7 +233,7 @@ public class Craft_Control : MonoBehaviour
 			break;
 
 		case "Ring":
-			Game_Control.GC.Slider_Percent_Progress_Craft.value = (int)Game_Control.Curr_Exp_Craft_Ring / 10f;
+			Game_Control.GC.Slider_Percent_Progress_Craft.value = Game_Control.Curr_Exp_Craft_Ring / 10f;
 			Game_Control.GC.Text_Progress_Craft.text = Game_Control.Curr_Exp_Craft_Ring + "/10";
 			Game_Control.GC.Text_Info_Progress_Craft.text = string.Format(Localization.Get("craft_ring_count"), (10 - Game_Control.Curr_Exp_Craft_Ring)) + ":\n \n " + '„' + Localization.Get("name_Ring_" + Game_Control.Level_Craft_Ring) + '“';
 			checkCurrentCraft = (double)Game_Control.Level_Craft_Ring;
@@ -243,7 +243,7 @@ public class Craft_Control : MonoBehaviour
 
 
 		// если вкладка является закрытой...
-		if ((int)CurrentRare_ItemCraft > checkCurrentCraft)
+		if (CurrentRare_ItemCraft > checkCurrentCraft)
 		{
 			if (Game_Control.GC.Panel_Craft_Stats.activeSelf == true) 
 				NGUITools.SetActive(Game_Control.GC.Panel_Craft_Stats, false); 
@@ -352,7 +352,7 @@ public class Craft_Control : MonoBehaviour
 		ObscuredPrefs.SetInt("Value_toCraft", Value_toCraft);
 
 
-		switch ((string)ItemCraftType) // информация о статистики атрибутов предметов
+		switch (ItemCraftType) // информация о статистики атрибутов предметов
 		{
 		case "Weapon": // средний урон + шанс попадания
 			// расчитываем урон от предметов

@@ -28,7 +28,7 @@ public class Enemy : MonoBehaviour
         NameEnemy.text = Localization.Get(NameMonster);
         // Locations are 1-based, so location 1 reads HP[0]. MaxHP and CurrentHP both reset to that
         // value, so selecting a monster restarts it at full health.
-        CurrentHP = MaxHP= Convert.ToDouble(EnemyStat.HP[(int)Game_Control.CurrentLocation-1]);
+        CurrentHP = MaxHP= Convert.ToDouble(EnemyStat.HP[Game_Control.CurrentLocation-1]);
         Control_Click.CopyHPForText = CurrentHP;
         // Rounded up so a remainder above zero never shows as 0 hp.
         Control_Click.CC.Text_Enemy_HP.text = string.Format("{0:#,###0}",DoubleToText.CheckNumber(Math.Ceiling(Control_Click.CopyHPForText))) + Localization.Get("hp");

@@ -5,13 +5,13 @@ public partial class Game_Control : MonoBehaviour
 {
     public void Equip_Item()
     {
-        switch ((string)Item.SelectedItem.TypeItem)
+        switch (Item.SelectedItem.TypeItem)
         {
             case "Weapon":
                 AS.clip = EquipItem[0];
                 EquipToSlot(Slot_Weapon, "Slot_Weapon");
                 // The tutorial advances only when this weapon equip happens during part 6.
-                if ((int)Tutorial_Control.CurrentPart == 6)
+                if (Tutorial_Control.CurrentPart == 6)
                 {
                     Button_Unequip.GetComponent<BoxCollider>().enabled = true;
                     Button_OpenPanel_Upgrade.GetComponent<BoxCollider>().enabled = true;
@@ -74,7 +74,7 @@ public partial class Game_Control : MonoBehaviour
         CopyItemData(Item.SelectedItem, slot);
         NGUITools.SetActive(slot.Empty_Sprite, false);
         // A level of 2 shows "+2". Level 0 or below shows no text.
-        if ((int)slot.Level > 0)
+        if (slot.Level > 0)
             slot.Text_Level_Item.text = "+" + slot.Level;
         else
             slot.Text_Level_Item.text = string.Empty;
@@ -122,36 +122,36 @@ public partial class Game_Control : MonoBehaviour
     private static void SaveEquipSlot(Item slot, string key)
     {
         // Keys are the slot key plus a suffix, for example "Slot_Weapon_ItemID".
-        ObscuredPrefs.SetInt(key + "_ItemID", (int)slot.ItemID);
-        ObscuredPrefs.SetString(key + "_TypeItem", (string)slot.TypeItem);
-        ObscuredPrefs.SetInt(key + "_Rare", (int)slot.Rare);
-        ObscuredPrefs.SetInt(key + "_Quality", (int)slot.Quality);
-        ObscuredPrefs.SetBool(key + "_Hell_Quality", (bool)slot.Hell_Quality);
-        ObscuredPrefs.SetInt(key + "_Level", (int)slot.Level);
+        ObscuredPrefs.SetInt(key + "_ItemID", slot.ItemID);
+        ObscuredPrefs.SetString(key + "_TypeItem", slot.TypeItem);
+        ObscuredPrefs.SetInt(key + "_Rare", slot.Rare);
+        ObscuredPrefs.SetInt(key + "_Quality", slot.Quality);
+        ObscuredPrefs.SetBool(key + "_Hell_Quality", slot.Hell_Quality);
+        ObscuredPrefs.SetInt(key + "_Level", slot.Level);
         // This is written as true without reading the slot, because the method is only called
         // while equipping.
         ObscuredPrefs.SetBool(key + "_isEquiped", true);
-        ObscuredPrefs.SetDouble(key + "_Attrib_1", (double)slot.Attrib_1);
-        ObscuredPrefs.SetDouble(key + "_Attrib_2", (double)slot.Attrib_2);
-        ObscuredPrefs.SetDouble(key + "_CostUp_Gold", (double)slot.CostUp_Gold);
-        ObscuredPrefs.SetDouble(key + "_CostUp_Material", (double)slot.CostUp_Material);
-        ObscuredPrefs.SetDouble(key + "_MaterialForBreak", (double)slot.MaterialForBreak);
+        ObscuredPrefs.SetDouble(key + "_Attrib_1", slot.Attrib_1);
+        ObscuredPrefs.SetDouble(key + "_Attrib_2", slot.Attrib_2);
+        ObscuredPrefs.SetDouble(key + "_CostUp_Gold", slot.CostUp_Gold);
+        ObscuredPrefs.SetDouble(key + "_CostUp_Material", slot.CostUp_Material);
+        ObscuredPrefs.SetDouble(key + "_MaterialForBreak", slot.MaterialForBreak);
     }
 
     private static void SaveInventorySlot(Item item)
     {
         // The slot number is appended at the end, for example SlotID 3 gives
         // "InventorySlot_ItemID3".
-        ObscuredPrefs.SetInt("InventorySlot_ItemID" + item.SlotID, (int)item.ItemID);
-        ObscuredPrefs.SetString("InventorySlot_TypeItem" + item.SlotID, (string)item.TypeItem);
-        ObscuredPrefs.SetInt("InventorySlot_Rare" + item.SlotID, (int)item.Rare);
-        ObscuredPrefs.SetInt("InventorySlot_Quality" + item.SlotID, (int)item.Quality);
-        ObscuredPrefs.SetBool("InventorySlot_Hell_Quality" + item.SlotID, (bool)item.Hell_Quality);
-        ObscuredPrefs.SetInt("InventorySlot_Level" + item.SlotID, (int)item.Level);
-        ObscuredPrefs.SetDouble("InventorySlot_Attrib_1" + item.SlotID, (double)item.Attrib_1);
-        ObscuredPrefs.SetDouble("InventorySlot_Attrib_2" + item.SlotID, (double)item.Attrib_2);
-        ObscuredPrefs.SetDouble("InventorySlot_CostUp_Gold" + item.SlotID, (double)item.CostUp_Gold);
-        ObscuredPrefs.SetDouble("InventorySlot_CostUp_Material" + item.SlotID, (double)item.CostUp_Material);
-        ObscuredPrefs.SetDouble("InventorySlot_MaterialForBreak" + item.SlotID, (double)item.MaterialForBreak);
+        ObscuredPrefs.SetInt("InventorySlot_ItemID" + item.SlotID, item.ItemID);
+        ObscuredPrefs.SetString("InventorySlot_TypeItem" + item.SlotID, item.TypeItem);
+        ObscuredPrefs.SetInt("InventorySlot_Rare" + item.SlotID, item.Rare);
+        ObscuredPrefs.SetInt("InventorySlot_Quality" + item.SlotID, item.Quality);
+        ObscuredPrefs.SetBool("InventorySlot_Hell_Quality" + item.SlotID, item.Hell_Quality);
+        ObscuredPrefs.SetInt("InventorySlot_Level" + item.SlotID, item.Level);
+        ObscuredPrefs.SetDouble("InventorySlot_Attrib_1" + item.SlotID, item.Attrib_1);
+        ObscuredPrefs.SetDouble("InventorySlot_Attrib_2" + item.SlotID, item.Attrib_2);
+        ObscuredPrefs.SetDouble("InventorySlot_CostUp_Gold" + item.SlotID, item.CostUp_Gold);
+        ObscuredPrefs.SetDouble("InventorySlot_CostUp_Material" + item.SlotID, item.CostUp_Material);
+        ObscuredPrefs.SetDouble("InventorySlot_MaterialForBreak" + item.SlotID, item.MaterialForBreak);
     }
 }

@@ -183,17 +183,17 @@ public partial class Game_Control : MonoBehaviour
 			case "Weapon":
 		// The current value uses Level*0.2 and the next one uses (Level+1)*0.2. Example: Attrib_1
 		// 10 at level 2 shows 14, with 16 next.
-		Text_Current_Attrib_1.text=Localization.Get("level")+Item.SelectedItem.Level+". "+Localization.Get("damage")+"[b]"+DoubleToText.CheckNumber((ObscuredDouble)Math.Floor(Item.SelectedItem.Attrib_1+Item.SelectedItem.Attrib_1*((int)Item.SelectedItem.Level*0.2f)));
-		checkDamage=Math.Floor(Item.SelectedItem.Attrib_1+Item.SelectedItem.Attrib_1*(((int)Item.SelectedItem.Level +1)*0.2));
+		Text_Current_Attrib_1.text=Localization.Get("level")+Item.SelectedItem.Level+". "+Localization.Get("damage")+"[b]"+DoubleToText.CheckNumber(Math.Floor(Item.SelectedItem.Attrib_1+Item.SelectedItem.Attrib_1*(Item.SelectedItem.Level*0.2f)));
+		checkDamage=Math.Floor(Item.SelectedItem.Attrib_1+Item.SelectedItem.Attrib_1*((Item.SelectedItem.Level +1)*0.2));
 		
-		Text_Next_Attrib_1.text=Localization.Get("level")+((int)Item.SelectedItem.Level+1)+". "+Localization.Get("damage")+"[b]"+DoubleToText.CheckNumber(checkDamage);
+		Text_Next_Attrib_1.text=Localization.Get("level")+(Item.SelectedItem.Level+1)+". "+Localization.Get("damage")+"[b]"+DoubleToText.CheckNumber(checkDamage);
 			break;
 			default:
 		Text_Current_Attrib_1.text=Localization.Get("level")+Item.SelectedItem.Level+". "+Localization.Get("bonus_damage")+"[b]"+String.Format("{0:#0.0}",Item.SelectedItem.Attrib_1*100)+"%";
 		// The preview adds Rare*0.2 percentage points. This matches UpgradeItem adding Rare*0.002
 		// to the fraction stored in Attrib_1.
-		checkDamage=Item.SelectedItem.Attrib_1*100+(int)Item.SelectedItem.Rare*0.2;
-		Text_Next_Attrib_1.text=Localization.Get("level")+((int)Item.SelectedItem.Level+1)+". "+Localization.Get("bonus_damage")+"[b]"+String.Format("{0:#0.0}",checkDamage)+"%";
+		checkDamage=Item.SelectedItem.Attrib_1*100+Item.SelectedItem.Rare*0.2;
+		Text_Next_Attrib_1.text=Localization.Get("level")+(Item.SelectedItem.Level+1)+". "+Localization.Get("bonus_damage")+"[b]"+String.Format("{0:#0.0}",checkDamage)+"%";
 			break;
 		}		
 		
@@ -321,7 +321,7 @@ public partial class Game_Control : MonoBehaviour
 			ObscuredPrefs.SetDouble("Slot_Weapon_CostUp_Material",Slot_Weapon.CostUp_Material);
 					break;
 				case "Shield":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 			ObscuredPrefs.SetInt("Slot_Shield_Level",Slot_Shield.Level);
 			ObscuredPrefs.SetDouble("Slot_Shield_Attrib_1",Slot_Shield.Attrib_1);
 			ObscuredPrefs.SetDouble("Slot_Shield_MaterialForBreak",Slot_Shield.MaterialForBreak);
@@ -330,7 +330,7 @@ public partial class Game_Control : MonoBehaviour
 
 					break;
 				case "Armor":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 			ObscuredPrefs.SetInt("Slot_Armor_Level",Slot_Armor.Level);
 			ObscuredPrefs.SetDouble("Slot_Armor_Attrib_1",Slot_Armor.Attrib_1);
 			ObscuredPrefs.SetDouble("Slot_Armor_MaterialForBreak",Slot_Armor.MaterialForBreak);
@@ -339,7 +339,7 @@ public partial class Game_Control : MonoBehaviour
 
 					break;
 				case "Boots":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 			ObscuredPrefs.SetInt("Slot_Boots_Level",Slot_Boots.Level);
 			ObscuredPrefs.SetDouble("Slot_Boots_Attrib_1",Slot_Boots.Attrib_1);
 			ObscuredPrefs.SetDouble("Slot_Boots_MaterialForBreak",Slot_Boots.MaterialForBreak);
@@ -348,7 +348,7 @@ public partial class Game_Control : MonoBehaviour
 
 					break;
 				case "Helmet":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 			ObscuredPrefs.SetInt("Slot_Helmet_Level",Slot_Helmet.Level);
 			ObscuredPrefs.SetDouble("Slot_Helmet_Attrib_1",Slot_Helmet.Attrib_1);
 			ObscuredPrefs.SetDouble("Slot_Helmet_MaterialForBreak",Slot_Helmet.MaterialForBreak);
@@ -357,7 +357,7 @@ public partial class Game_Control : MonoBehaviour
 
 					break;
 				case "Necklaces":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 			ObscuredPrefs.SetInt("Slot_Necklace_Level",Slot_Necklace.Level);
 			ObscuredPrefs.SetDouble("Slot_Necklace_Attrib_1",Slot_Necklace.Attrib_1);
 			ObscuredPrefs.SetDouble("Slot_Necklace_MaterialForBreak",Slot_Necklace.MaterialForBreak);
@@ -366,7 +366,7 @@ public partial class Game_Control : MonoBehaviour
 
 					break;
 				case "Ring":
-					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+					Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 					// Equipped rings are told apart only by SlotID -5 and -7. Any other SlotID
 					// saves nothing here.
 					if(Item.SelectedItem.SlotID==-5)
@@ -404,7 +404,7 @@ public partial class Game_Control : MonoBehaviour
 		}
 		else
 		{
-			Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+(int)Item.SelectedItem.Rare*0.002;
+			Item.SelectedItem.Attrib_1=Item.SelectedItem.Attrib_1+Item.SelectedItem.Rare*0.002;
 		}
 			ObscuredPrefs.SetInt("InventorySlot_Level"+Item.SelectedItem.SlotID,Item.SelectedItem.Level);
 			ObscuredPrefs.SetDouble("InventorySlot_Attrib_1"+Item.SelectedItem.SlotID,Item.SelectedItem.Attrib_1);

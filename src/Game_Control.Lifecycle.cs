@@ -90,7 +90,7 @@ public partial class Game_Control : MonoBehaviour
         Text_Name_Item_Craft.color = RareItemColor[Craft_Control.ItemCraftRare];
         // Every four rarities share one slot frame. Rarity 1–4 uses "Slot_rare_1" and rarity 5–8
         // uses "Slot_rare_2".
-        Button_Current_Craft.spriteName = "Slot_rare_" + Math.Ceiling((float)Craft_Control.ItemCraftRare / 4f);
+        Button_Current_Craft.spriteName = "Slot_rare_" + Math.Ceiling(Craft_Control.ItemCraftRare / 4f);
         Button_Current_Craft.MarkAsChanged();
 		// Характеристики
 		Gold = ObscuredPrefs.GetDouble("Gold", 0);
@@ -184,7 +184,7 @@ public partial class Game_Control : MonoBehaviour
 		Statistic_Text();
 		CheckStats(false, 0, 0);
 		// Подгрузка
-	    for(int i = 1; i < (int) Level_Craft_Weapon; i++)
+	    for(int i = 1; i < Level_Craft_Weapon; i++)
 	    {
 		    if(i < Craft_Slot_Weapon.Length)
 		    {
@@ -204,7 +204,7 @@ public partial class Game_Control : MonoBehaviour
 		    // weapons.
 		    Info_Open_New.GetComponent<UISprite>().gradientBottom = RareItemColor[Level_Craft_Weapon + 1];
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Armor; i++)
+	    for (int i = 1; i < Level_Craft_Armor; i++)
 	    {
 		    if(i < Craft_Slot_Armor.Length)
 		    {
@@ -216,7 +216,7 @@ public partial class Game_Control : MonoBehaviour
 		    NGUITools.SetActive(Craft_Slot_Armor[Level_Craft_Armor], true);
 		    NGUITools.SetActive(Craft_Slot_Armor[Level_Craft_Armor].GetComponent<Craft_Control>().Icon_Item_Craft.gameObject, false);
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Helmet; i++)
+	    for (int i = 1; i < Level_Craft_Helmet; i++)
 	    {
 		    if(i < Craft_Slot_Helmet.Length)
 		    {
@@ -228,7 +228,7 @@ public partial class Game_Control : MonoBehaviour
 		    NGUITools.SetActive(Craft_Slot_Helmet[Level_Craft_Helmet], true);
 		    NGUITools.SetActive(Craft_Slot_Helmet[Level_Craft_Helmet].GetComponent<Craft_Control>().Icon_Item_Craft.gameObject, false);
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Shield; i++)
+	    for (int i = 1; i < Level_Craft_Shield; i++)
 	    {
 		    if(i < Craft_Slot_Shield.Length)
 		    {
@@ -240,7 +240,7 @@ public partial class Game_Control : MonoBehaviour
 		    NGUITools.SetActive(Craft_Slot_Shield[Level_Craft_Shield], true);
 		    NGUITools.SetActive(Craft_Slot_Shield[Level_Craft_Shield].GetComponent<Craft_Control>().Icon_Item_Craft.gameObject, false);
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Boots; i++)
+	    for (int i = 1; i < Level_Craft_Boots; i++)
 	    {
 		    if(i < Craft_Slot_Boots.Length)
 		    {
@@ -252,7 +252,7 @@ public partial class Game_Control : MonoBehaviour
 		    NGUITools.SetActive(Craft_Slot_Boots[Level_Craft_Boots], true);
 		    NGUITools.SetActive(Craft_Slot_Boots[Level_Craft_Boots].GetComponent<Craft_Control>().Icon_Item_Craft.gameObject, false);
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Necklaces; i++)
+	    for (int i = 1; i < Level_Craft_Necklaces; i++)
 	    {
 		    if(i < Craft_Slot_Necklaces.Length)
 		    {
@@ -264,7 +264,7 @@ public partial class Game_Control : MonoBehaviour
 		    NGUITools.SetActive(Craft_Slot_Necklaces[Level_Craft_Necklaces], true);
 		    NGUITools.SetActive(Craft_Slot_Necklaces[Level_Craft_Necklaces].GetComponent<Craft_Control>().Icon_Item_Craft.gameObject, false);
 	    }
-	    for (int i = 1; i < (int) Level_Craft_Ring; i++)
+	    for (int i = 1; i < Level_Craft_Ring; i++)
 	    {
 		    if(i < Craft_Slot_Ring.Length)
 		    {
@@ -362,7 +362,7 @@ public partial class Game_Control : MonoBehaviour
 		            {
 			            // AutoCraftValue is progress per second. At value 3, one second adds 3
 			            // points.
-			            Craft_Control.Current_progress += (double)AutoCraftValue * Time.deltaTime;
+			            Craft_Control.Current_progress += AutoCraftValue * Time.deltaTime;
 			            Control_Click.CC.Craft_Progress.value = (float)Craft_Control.Current_progress / (float)Craft_Control.Need_Craft;
 			            Text_Craft_Progress.text = string.Format("{0:#,###0}", Craft_Control.Current_progress) + " / " + string.Format("{0:#,###0}", Craft_Control.Need_Craft);
 		            }
@@ -398,13 +398,13 @@ public partial class Game_Control : MonoBehaviour
 		// Splits total seconds into days, hours, minutes and seconds. For example, 90061 s gives 1
 		// day, 25 % 24 = 1 hour, 1501 % 60 = 1 minute and 1 second, shown as 01:01:01:01.
 		Time_Hour_Total = (int)(Stat_Value_Total_Time_In_Game / 3600);
-		Time_Hour_Total = (int)Time_Hour_Total % 24;
+		Time_Hour_Total = Time_Hour_Total % 24;
 		if (Time_Hour_Total >= 24)
 		{
 			Time_Hour_Total = 0;
 		}
 		Time_Min_Total = (int)(Stat_Value_Total_Time_In_Game / 60);
-		Time_Min_Total = (int)Time_Min_Total % 60;
+		Time_Min_Total = Time_Min_Total % 60;
 		if (Time_Min_Total >= 60)
 		{
 			Time_Min_Total = 0;	
@@ -441,7 +441,7 @@ public partial class Game_Control : MonoBehaviour
             // Treasure chance is 1% plus 0.2% per level of Skills_List[11], so level 5 gives 2%.
             // Treasure never appears on every fifth (boss) location, or right after a treasure,
             // because CanCreateTreasure is only set back to true below.
-            if(CanCreateTreasure == true && random_treasure <= (1f + (float)Skills_List[11].Level*0.2f) && CurrentLocation % 5 != 0)
+            if(CanCreateTreasure == true && random_treasure <= (1f + Skills_List[11].Level*0.2f) && CurrentLocation % 5 != 0)
             {
                 Control_Click.CurrentEnemy = TreasureDragon;
             }

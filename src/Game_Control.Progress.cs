@@ -18,7 +18,7 @@ public partial class Game_Control : MonoBehaviour
 				// 1) of every other slot, so an empty slot with Attrib_1 of 0 counts as x1.
 				// Example: weapon 10 at level 5 gives 10 + 10*1.0 = 20; with armour Attrib_1 0.5
 				// and the rest 0, damage is floor(20 * 1.5) = 30.
-				ClickDamage = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				ClickDamage = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 			} else {
 				// With no weapon the other slots are ignored entirely and damage stays at 1.
 				ClickDamage = 1;
@@ -30,7 +30,7 @@ public partial class Game_Control : MonoBehaviour
 			// Passive damage per second is 5% of click damage per level of skill index 8, so it
 			// must be computed after ClickDamage; at level 4 and click damage 30 it is 0.2 * 30 =
 			// 6.
-			DpsValue = (int)Skills_List [8].Level * 0.05f * ClickDamage;
+			DpsValue = Skills_List [8].Level * 0.05f * ClickDamage;
 
 			Text_Stat_Chance_Crit.text = Localization.Get ("crit_chance") + "[00FF00FF]" + Slot_Necklace.Attrib_2 + "%";
 			// Base crit multiplier is 1.1; each equipped ring adds its Attrib_2 minus 1, so a ring
@@ -48,7 +48,7 @@ public partial class Game_Control : MonoBehaviour
 			Text_Stat_CritValue.text = Localization.Get ("crit_dam_full") + "[00FF00FF]" + string.Format ("{0:#0.0}", CritValue) + "x";
 
 			//miss
-			miss_Chance = 75 + (int)Slot_Weapon.Rare - 1;
+			miss_Chance = 75 + Slot_Weapon.Rare - 1;
 			// Hit chance is 75 plus weapon rarity minus 1, held between 75 and 100; rarity 1 gives
 			// 75, rarity 10 gives 84.
 			if (miss_Chance < 75) {
@@ -58,7 +58,7 @@ public partial class Game_Control : MonoBehaviour
 			}
 
 			//block
-			block_Chance = ((0 + (int)Slot_Shield.Rare) * 1.5f);
+			block_Chance = ((0 + Slot_Shield.Rare) * 1.5f);
 
 			//show miss & block
 			Text_Stat_Miss.text = Localization.Get ("stat_chancehit") + "[00FF00FF]" + Math.Floor (miss_Chance) + "%";
@@ -72,7 +72,7 @@ public partial class Game_Control : MonoBehaviour
 
 			// Max health is 2 per hero level plus 8, plus the helmet and boots Attrib_2; level 5
 			// with both at 0 gives 18.
-			Player_HP_Max = ((int)Level * 2 + 8) + Slot_Helmet.Attrib_2 + Slot_Boots.Attrib_2;
+			Player_HP_Max = (Level * 2 + 8) + Slot_Helmet.Attrib_2 + Slot_Boots.Attrib_2;
 			// Current health is rebuilt from the slider fraction, so a change to max health keeps
 			// the same percentage of health rather than the same amount.
 			Player_HP_Current = Player_HP_Max * Player_HP_Slider.value;
@@ -81,38 +81,38 @@ public partial class Game_Control : MonoBehaviour
 			if (!Slot_Armor.isEquiped) {
 				Text_Stat_Armor.text = Localization.Get ("armor") + "[00FF00FF]0%";
 			} else {
-				Text_Stat_Armor.text = Localization.Get ("armor") + "[00FF00FF]" + string.Format ("{0:#0.0}", (int)Slot_Armor.Rare * 1.5f) + "%";
+				Text_Stat_Armor.text = Localization.Get ("armor") + "[00FF00FF]" + string.Format ("{0:#0.0}", Slot_Armor.Rare * 1.5f) + "%";
 			}
 		
 		} else {
-			switch ((int)Item_Type) { 
+			switch (Item_Type) { 
 			case 1:
 				// The weapon case uses the selected item's own attribute and level instead of
 				// checkValue.
-				Attrib_01_Check = Math.Floor ((Item.SelectedItem.Attrib_1 + (Item.SelectedItem.Attrib_1 * ((int)Item.SelectedItem.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Item.SelectedItem.Attrib_1 + (Item.SelectedItem.Attrib_1 * (Item.SelectedItem.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 2:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (checkValue + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (checkValue + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 3:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (checkValue + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (checkValue + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 4:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (checkValue + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (checkValue + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 5:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (checkValue + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (checkValue + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 6:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (checkValue + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (checkValue + 1) * (Slot_Ring_1.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1));
 				break;
 			case 7:
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (checkValue + 1) * (Slot_Ring_1.Attrib_1 + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (checkValue + 1) * (Slot_Ring_1.Attrib_1 + 1));
 				break;
 			case 8:
 				// Unlike case 7, which replaces Ring_2 and keeps Ring_1, this case replaces Ring_1
 				// and keeps Ring_2.
-				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * ((int)Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1) * (checkValue + 1));
+				Attrib_01_Check = Math.Floor ((Slot_Weapon.Attrib_1 + (Slot_Weapon.Attrib_1 * (Slot_Weapon.Level * 0.2f))) * (Slot_Armor.Attrib_1 + 1) * (Slot_Helmet.Attrib_1 + 1) * (Slot_Shield.Attrib_1 + 1) * (Slot_Boots.Attrib_1 + 1) * (Slot_Necklace.Attrib_1 + 1) * (Slot_Ring_2.Attrib_1 + 1) * (checkValue + 1));
 				break;
 
 			}
@@ -428,30 +428,30 @@ public partial class Game_Control : MonoBehaviour
 			// Skill 1 sets the auto-craft value to the skill level, and skills 2 to 8 set crafting
 			// clicks per slot to the level plus 1. Skills 9 to 11 only show their effect through
 			// the CheckStats call below.
-			switch ((int)Skills.SelectedSkill.NumberSkill) {
+			switch (Skills.SelectedSkill.NumberSkill) {
 			case 1:
 				AutoCraftValue = (int)Skills.SelectedSkill.Level;
 				break;
 			case 2:
-				CraftClickValue_Weapon = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Weapon = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 3:
-				CraftClickValue_Armor = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Armor = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 4:
-				CraftClickValue_Helmet = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Helmet = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 5:
-				CraftClickValue_Shield = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Shield = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 6:
-				CraftClickValue_Boots = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Boots = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 7:
-				CraftClickValue_Necklaces = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Necklaces = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 8:
-				CraftClickValue_Ring = ((int)Skills.SelectedSkill.Level + 1);
+				CraftClickValue_Ring = (Skills.SelectedSkill.Level + 1);
 				break;
 			case 9:
 				break;
@@ -521,7 +521,7 @@ public partial class Game_Control : MonoBehaviour
 		CheckStats (false, 0, 0);
 		// EnemyStat.HP is indexed from zero while locations start at 1.
 		Control_Click.CurrentEnemy.CurrentHP = Control_Click.CurrentEnemy.MaxHP = System.Convert.ToDouble(EnemyStat.HP [CurrentLocation-1]);
-		Control_Click.CopyHPForText = (double)Control_Click.CurrentEnemy.CurrentHP;
+		Control_Click.CopyHPForText = Control_Click.CurrentEnemy.CurrentHP;
 		Control_Click.CC.Text_Enemy_HP.text = string.Format ("{0:#,###0}", DoubleToText.CheckNumber (Math.Ceiling (Control_Click.CopyHPForText))) + Localization.Get ("hp");
 		HP_Monster.value = 1;
 

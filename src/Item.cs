@@ -1,11 +1,9 @@
-using System.Collections.Generic;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 
 /// <summary>
-/// Inventory or storehouse item view. Fields are Anti-Cheat Toolkit obscured types and are cast to
-/// plain types before every comparison or arithmetic use.
+/// Inventory or storehouse item view. Fields are Anti-Cheat Toolkit obscured types.
 /// </summary>
 public class Item : MonoBehaviour
 {
@@ -35,10 +33,6 @@ public class Item : MonoBehaviour
     public UILabel Text_Level_Item;
     ObscuredDouble checkcolor;
 
-    static Dictionary<string, int> D_Weapon;
-    static Dictionary<string, int> D_Armor;
-    static Dictionary<string, int> D_Helmet;
-    static Dictionary<string, int> D_Boots;
 
 
     /// <summary>
@@ -48,7 +42,7 @@ public class Item : MonoBehaviour
     /// </summary>
     public void ShowInfoItem()
     {        
-        if ((int)SlotID < 0 && (bool)isEquiped)
+        if (SlotID < 0 && isEquiped)
         {
             SelectedItem = this;
 
@@ -56,7 +50,7 @@ public class Item : MonoBehaviour
 
             Game_Control.GC.Inv_Text_TypeItem.text = Localization.Get("type_" + TypeItem);
             Game_Control.GC.Inv_Text_QulityItem.text = Localization.Get("quality_" + Quality);
-            if ((bool)Hell_Quality)
+            if (Hell_Quality)
             {
                 Game_Control.GC.Inv_Text_HellQualityItem.text = Localization.Get("Hell_quality");
             }
@@ -65,9 +59,9 @@ public class Item : MonoBehaviour
                 Game_Control.GC.Inv_Text_HellQualityItem.text = string.Empty;
             }
             NGUITools.SetActive(Game_Control.GC.Icon_inv_Attrib_1, true);
-            if ((int)Level != 0)
+            if (Level != 0)
             {
-                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + (int)(Level);
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + Level;
             }
             else
             {
@@ -78,15 +72,15 @@ public class Item : MonoBehaviour
                 case "Weapon":
                     // Displayed damage grows by 20% of base per Level and is floored. Base 10 at
                     // Level 3 gives floor(10 + 10*0.6) = 16.
-                    Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1*((int)Level*0.2f)));
+                    Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1*(Level*0.2f)));
                     // The branch depends on Game_Control.miss_Chance, but both shown values come
                     // from Rare: 74 + Rare, or a fixed 100%.
-                    if ((double)Game_Control.miss_Chance <= 100)
+                    if (Game_Control.miss_Chance <= 100)
                     {
                         // Hit chance is 75 + Rare - 1, so Rare 1 gives 75%.
-                        Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                        Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%";
                     }
-                    else if ((double)Game_Control.miss_Chance > 100)
+                    else if (Game_Control.miss_Chance > 100)
                     {
                         Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
                     }
@@ -97,7 +91,7 @@ public class Item : MonoBehaviour
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                     // Armor protection and shield block are shown as Rare*1.5%, so Rare 3 gives
                     // 4.5%.
-                    Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%";
                     break;
                 case "Helmet":
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
@@ -105,7 +99,7 @@ public class Item : MonoBehaviour
                     break;
                 case "Shield":
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
-                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%";
                     break;
                 case "Boots":
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
@@ -113,7 +107,7 @@ public class Item : MonoBehaviour
                     break;
                 case "Necklaces":
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
-                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                    Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%";
                     break;
                 case "Ring":
                     Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
@@ -136,7 +130,7 @@ public class Item : MonoBehaviour
 
             // With the storehouse full, the unequip button is only restyled as inactive here; its
             // collider is not touched.
-            if ((int)Game_Control.Warehouse_Have >= (int)Game_Control.Warehouse_Max)
+            if (Game_Control.Warehouse_Have >= Game_Control.Warehouse_Max)
             {
                 Game_Control.GC.Button_Unequip.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
             }
@@ -145,7 +139,7 @@ public class Item : MonoBehaviour
             }
         }
 
-        if ((int)SlotID >= 0)
+        if (SlotID >= 0)
         {
             SelectedItem = this;
             NGUITools.SetActive(Game_Control.GC.Button_OpenPanel_Upgrade, true);
@@ -153,7 +147,7 @@ public class Item : MonoBehaviour
 
             Game_Control.GC.Inv_Text_TypeItem.text = Localization.Get("type_" + TypeItem);
             Game_Control.GC.Inv_Text_QulityItem.text = Localization.Get("quality_" + Quality);
-            if ((bool)Hell_Quality)
+            if (Hell_Quality)
             {
                 Game_Control.GC.Inv_Text_HellQualityItem.text = Localization.Get("Hell_quality");
             }
@@ -162,9 +156,9 @@ public class Item : MonoBehaviour
                 Game_Control.GC.Inv_Text_HellQualityItem.text = string.Empty;
             }
             NGUITools.SetActive(Game_Control.GC.Icon_inv_Attrib_1, true);
-            if ((int)Level != 0)
+            if (Level != 0)
             {
-                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + (int)(Level);
+                Game_Control.GC.Inv_Text_NameItem.text = Localization.Get("name_" + TypeItem + "_" + Rare) + " +" + Level;
             }
             else
             {
@@ -182,7 +176,7 @@ public class Item : MonoBehaviour
             NGUITools.SetActive(Game_Control.GC.Button_Unequip, false);
             // In tutorial part 6, Break and Upgrade are disabled. Nothing in this method turns
             // them back on, so later selections leave them as they are.
-            if ((int)Tutorial_Control.CurrentPart == 6)
+            if (Tutorial_Control.CurrentPart == 6)
             {
                 Game_Control.GC.Button_Break.GetComponent<BoxCollider>().enabled = false;
                 Game_Control.GC.Button_OpenPanel_Upgrade.GetComponent<BoxCollider>().enabled = false;
@@ -193,7 +187,7 @@ public class Item : MonoBehaviour
             // above zero is green "[00FF00FF]" with a "+", below zero is red "[FF0000FF]", and
             // zero shows no difference text.
             checkcolor = 0;
-            if (!(bool)isEquiped)
+            if (!isEquiped)
             {
                 switch (TypeItem)
                 {
@@ -201,90 +195,90 @@ public class Item : MonoBehaviour
                         // CheckStats gets this item's damage and a type code from 1 to 8. The code
                         // then reads Game_Control.Attrib_01_Check, so it must be called before
                         // checkcolor is computed.
-                        Game_Control.GC.CheckStats((bool)true, Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f)), 1);
+                        Game_Control.GC.CheckStats(true, Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f)), 1);
                         // The damage difference against current ClickDamage is used only while a
                         // weapon is worn. Otherwise a formula over Slot_Weapon's stored Attrib_1
                         // and Level is used.
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
                         }
                         else
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 - (Game_Control.GC.Slot_Weapon.Attrib_1 * ((int)Game_Control.GC.Slot_Weapon.Level * 0.2f) + 1f));
+                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 - (Game_Control.GC.Slot_Weapon.Attrib_1 * (Game_Control.GC.Slot_Weapon.Level * 0.2f) + 1f));
                         }
-                        if ((double)checkcolor > 0)
+                        if (checkcolor > 0)
                         {
-                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f))) + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                         }
-                        else if ((double)checkcolor < 0)
+                        else if (checkcolor < 0)
                         {
-                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f))) + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                         }
                         else
                         {
-                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * ((int)Level * 0.2f)));
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f)));
                         }
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             // The hit-chance difference is the Rare difference, because the 75
                             // cancels out. Rare 5 against worn Rare 3 shows "(+2%)".
-                            checkcolor = (int)(75 + (int)Rare - (75 + (int)Game_Control.GC.Slot_Weapon.Rare));
-                            if ((double)checkcolor > 0)
+                            checkcolor = 75 + Rare - (75 + Game_Control.GC.Slot_Weapon.Rare);
+                            if (checkcolor > 0)
                             {
                                 // Hit chance is capped at 100% for display, but the difference
                                 // still shows the full Rare gap.
-                                if ((75 + (int)Rare - 1) <= 100)
+                                if ((75 + Rare - 1) <= 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
                                 }
-                                else if ((75 + (int)Rare - 1) > 100)
+                                else if ((75 + Rare - 1) > 100)
                                 {
                                     Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
                                 }
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
-                                if ((75 + (int)Rare - 1) <= 100)
+                                if ((75 + Rare - 1) <= 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
                                 }
-                                else if ((75 + (int)Rare - 1) > 100)
+                                else if ((75 + Rare - 1) > 100)
                                 {
                                     Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (" + checkcolor + "%)";
                                 }
                             }
-                            else if ((75 + (int)Rare - 1) <= 100)
+                            else if ((75 + Rare - 1) <= 100)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%";
                             }
-                            else if ((75 + (int)Rare - 1) > 100)
+                            else if ((75 + Rare - 1) > 100)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
                             }
                         }
-                        else if ((75 + (int)Rare - 1) <= 100)
+                        else if ((75 + Rare - 1) <= 100)
                         {
-                            Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + (int)Rare - 1) + "%";
+                            Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%";
                         }
-                        else if ((75 + (int)Rare - 1) > 100)
+                        else if ((75 + Rare - 1) > 100)
                         {
                             Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%";
                         }
                         break;
                     case "Armor":
-                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 2);
+                        Game_Control.GC.CheckStats(true, Attrib_1, 2);
                         // For every non-weapon type, the damage-bonus difference is only shown
                         // when a weapon is worn. It is measured as the change in ClickDamage, not
                         // in percent.
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -297,39 +291,39 @@ public class Item : MonoBehaviour
                         {
                             Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                         }
-                        if ((bool)Game_Control.GC.Slot_Armor.isEquiped)
+                        if (Game_Control.GC.Slot_Armor.isEquiped)
                         {
                             // Protection and block differences are the Rare gap times 1.5. Rare 4
                             // against worn Rare 2 shows "(+3%)".
-                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Armor.Rare) * 1.5f;
-                            if ((double)checkcolor > 0)
+                            checkcolor = (Rare - Game_Control.GC.Slot_Armor.Rare) * 1.5f;
+                            if (checkcolor > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
                             }
                             else
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%";
                             }
                         }
                         else
                         {
-                            Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + (int)Rare * 1.5f + "%";
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%";
                         }
                         break;
                     case "Helmet":
-                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 3);
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        Game_Control.GC.CheckStats(true, Attrib_1, 3);
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -342,16 +336,16 @@ public class Item : MonoBehaviour
                         {
                             Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                         }
-                        if ((bool)Game_Control.GC.Slot_Helmet.isEquiped)
+                        if (Game_Control.GC.Slot_Helmet.isEquiped)
                         {
                             // Health differences compare the stored Attrib_2 values directly, so
                             // they track the CheckAttrib_2 output.
                             checkcolor = Attrib_2 - Game_Control.GC.Slot_Helmet.Attrib_2;
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
                             }
@@ -366,15 +360,15 @@ public class Item : MonoBehaviour
                         }
                         break;
                     case "Shield":
-                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 4);
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        Game_Control.GC.CheckStats(true, Attrib_1, 4);
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -387,37 +381,37 @@ public class Item : MonoBehaviour
                         {
                             Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                         }
-                        if ((bool)Game_Control.GC.Slot_Shield.isEquiped)
+                        if (Game_Control.GC.Slot_Shield.isEquiped)
                         {
-                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Shield.Rare) * 1.5f;
-                            if ((double)checkcolor > 0)
+                            checkcolor = (Rare - Game_Control.GC.Slot_Shield.Rare) * 1.5f;
+                            if (checkcolor > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
                             }
                             else
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%";
                             }
                         }
                         else
                         {
-                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + (int)Rare * 1.5f + "%";
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%";
                         }
                         break;
                     case "Boots":
-                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 5);
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        Game_Control.GC.CheckStats(true, Attrib_1, 5);
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -430,14 +424,14 @@ public class Item : MonoBehaviour
                         {
                             Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                         }
-                        if ((bool)Game_Control.GC.Slot_Boots.isEquiped)
+                        if (Game_Control.GC.Slot_Boots.isEquiped)
                         {
                             checkcolor = Attrib_2 - Game_Control.GC.Slot_Boots.Attrib_2;
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
                             }
@@ -452,15 +446,15 @@ public class Item : MonoBehaviour
                         }
                         break;
                     case "Necklaces":
-                        Game_Control.GC.CheckStats((bool)true, Attrib_1, 6);
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        Game_Control.GC.CheckStats(true, Attrib_1, 6);
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -473,54 +467,54 @@ public class Item : MonoBehaviour
                         {
                             Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону";
                         }
-                        if ((bool)Game_Control.GC.Slot_Necklace.isEquiped)
+                        if (Game_Control.GC.Slot_Necklace.isEquiped)
                         {
                             // The necklace crit difference is the Rare gap, formatted with one
                             // decimal place, so +2 shows "+2.0%".
-                            checkcolor = ((int)Rare - (int)Game_Control.GC.Slot_Necklace.Rare);
-                            if ((double)checkcolor > 0)
+                            checkcolor = (Rare - Game_Control.GC.Slot_Necklace.Rare);
+                            if (checkcolor > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%" + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%" + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
                             }
                             else
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%";
                             }
 
                         }
                         else
                         {
-                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + (int)(Rare) + "%";
+                            Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%";
                         }
                         break;
                     case "Ring":
                         // Ring comparisons need a worn weapon. Without one, only the base ring
                         // values are shown and CheckStats is never called for rings.
-                        if ((bool)Game_Control.GC.Slot_Weapon.isEquiped)
+                        if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
                             // Ring 1 worn and ring 2 empty uses code 7. The new ring's full
                             // Attrib_2 is shown as a gain, since the second ring slot would be
                             // filled.
-                            if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped && !(bool)Game_Control.GC.Slot_Ring_2.isEquiped)
+                            if (Game_Control.GC.Slot_Ring_1.isEquiped && !Game_Control.GC.Slot_Ring_2.isEquiped)
                             {
-                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 7);
+                                Game_Control.GC.CheckStats(true, Attrib_1, 7);
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + Attrib_2 + "%)";
                             }
-                            else if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped && (bool)Game_Control.GC.Slot_Ring_2.isEquiped || !(bool)Game_Control.GC.Slot_Ring_1.isEquiped && (bool)Game_Control.GC.Slot_Ring_2.isEquiped)
+                            else if (Game_Control.GC.Slot_Ring_1.isEquiped && Game_Control.GC.Slot_Ring_2.isEquiped || !Game_Control.GC.Slot_Ring_1.isEquiped && Game_Control.GC.Slot_Ring_2.isEquiped)
                             {
-                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 8);
-                                if ((bool)Game_Control.GC.Slot_Ring_1.isEquiped)
+                                Game_Control.GC.CheckStats(true, Attrib_1, 8);
+                                if (Game_Control.GC.Slot_Ring_1.isEquiped)
                                 {
                                     checkcolor = Attrib_2 - Game_Control.GC.Slot_Ring_1.Attrib_2;
 
-                                    if ((double)checkcolor > 0)
+                                    if (checkcolor > 0)
                                     {
                                         Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
-                                    } else if ((double)checkcolor < 0)
+                                    } else if (checkcolor < 0)
                                     {
                                         Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
                                     }
@@ -533,19 +527,19 @@ public class Item : MonoBehaviour
                                     Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + Attrib_2 + "%)";
                                 }
                             }
-                            else if (!(bool)Game_Control.GC.Slot_Ring_1.isEquiped)
+                            else if (!Game_Control.GC.Slot_Ring_1.isEquiped)
                             {
-                                Game_Control.GC.CheckStats((bool)true, Attrib_1, 7);
+                                Game_Control.GC.CheckStats(true, Attrib_1, 7);
                                 Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x";
                             }
                             // The damage difference is computed after whichever ring CheckStats
                             // call ran, so Attrib_01_Check reflects that branch.
                             checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if ((double)checkcolor > 0)
+                            if (checkcolor > 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
-                            else if ((double)checkcolor < 0)
+                            else if (checkcolor < 0)
                             {
                                 Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
                             }
@@ -578,31 +572,31 @@ public class Item : MonoBehaviour
                 b = 6;
                 // Weapon base damage starts at 6 and is multiplied Rare-1 times by (3 + 0.1*Rare).
                 // For Rare 3 that is 6 * 3.3 * 3.3 = 65.34; for Rare 1 the loop does not run.
-                for (int i = 1; i < (int)Rare; i++)
+                for (int i = 1; i < Rare; i++)
                 {
-                    b = b * (3f + 0.1f*((int)Rare));
+                    b = b * (3f + 0.1f*(Rare));
                 }
                 // Rare 1 ignores the loop result and uses a fixed value per Quality: 5, 6, 7, 9 or
                 // 12. Any other Quality keeps the loop result of 6.
-                if ((int)Rare == 1)
+                if (Rare == 1)
                 {
-                    if ((int)Quality == 1)
+                    if (Quality == 1)
                     {
                         b = 5;    
                     }
-                    else if ((int)Quality == 2)
+                    else if (Quality == 2)
                     {
                         b = 6; 
                     }
-                    else if ((int)Quality == 3)
+                    else if (Quality == 3)
                     {
                         b = 7;    
                     }
-                    else if ((int)Quality == 4)
+                    else if (Quality == 4)
                     {
                         b = 9; 
                     }
-                    else if ((int)Quality == 5)
+                    else if (Quality == 5)
                     {
                         b =  12;    
                     }      
@@ -612,26 +606,26 @@ public class Item : MonoBehaviour
                     // Above Rare 1, Quality scales the loop result: 1 gives x0.5, 2 gives x0.75, 4
                     // gives x1.5, 5 gives x2. Quality 3, or any other value, leaves it unscaled.
                     // For Rare 3, Quality 5 this gives 65.34 * 2 = 130.68.
-                    if ((int)Quality == 1)
+                    if (Quality == 1)
                     {
                         b = b * 0.5;
                     }
-                    else if ((int)Quality == 2)
+                    else if (Quality == 2)
                     {
                         b = b * 0.75;
                     }
-                    else if ((int)Quality == 4)
+                    else if (Quality == 4)
                     {
                         b = b * 1.5;
                     }
-                    else if ((int)Quality == 5)
+                    else if (Quality == 5)
                     {
                         b = b * 2;
                     }
                 }
                 // Hell quality doubles the value after the Quality step, so Rare 3, Quality 5
                 // becomes 261.36.
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
@@ -641,144 +635,144 @@ public class Item : MonoBehaviour
                 // Non-weapon bonus is 0.01 * Rare * Quality for Quality 1 to 5. Any other Quality
                 // falls back to 0.01 * Rare. Rare 4, Quality 3 gives 0.12, shown as "+12.0%"; hell
                 // quality makes it 0.24.
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
                 q = b;               
                 break;
             case "Helmet":
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
                 q = b;
                 break;
             case "Shield":
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
                 q = b;
                 break;
             case "Boots":
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
                 q = b;
                 break;
             case "Necklaces":
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
                 q = b;
                 break;
             case "Ring":
-                b = (0.01 * (int)Rare);
-                if ((int)Quality == 2)
+                b = (0.01 * Rare);
+                if (Quality == 2)
                 {
-                    b = (0.02 * (int)Rare);
+                    b = (0.02 * Rare);
                 }
-                else if ((int)Quality == 3)
+                else if (Quality == 3)
                 {
-                    b = (0.03 * (int)Rare);
+                    b = (0.03 * Rare);
                 }
-                else if ((int)Quality == 4)
+                else if (Quality == 4)
                 {
-                    b = (0.04 * (int)Rare);
+                    b = (0.04 * Rare);
                 }
-                else if ((int)Quality == 5)
+                else if (Quality == 5)
                 {
-                    b = (0.05 * (int)Rare);
+                    b = (0.05 * Rare);
                 }
-                if ((bool)Hell_Quality)
+                if (Hell_Quality)
                 {
                     b = b * 2;
                 }
@@ -809,26 +803,26 @@ public class Item : MonoBehaviour
                 
                     // b is reset so Quality 5, or any value outside 1 to 4, subtracts nothing.
                     b = 0;
-                    if ((int)Quality == 1)
+                    if (Quality == 1)
                     {
                         b = 20;
                     }
-                    else if((int)Quality == 2)
+                    else if(Quality == 2)
                     {
                         b = 15;
                     }
-                    else if((int)Quality == 3)
+                    else if(Quality == 3)
                     {
                         b = 10;
                     }
-                    else if ((int)Quality == 4)
+                    else if (Quality == 4)
                     {
                         b = 5;
                     }
 
                     // Helmet and Boots health is Rare*25 minus a Quality penalty of 20, 15, 10 or
                     // 5. Rare 3, Quality 2 gives 75 - 15 = 60; Rare 1, Quality 1 gives 5.
-                    q = ((int)Rare * 25) - b;   
+                    q = (Rare * 25) - b;   
                 break;
             case "Shield":
                 break;
@@ -839,7 +833,7 @@ public class Item : MonoBehaviour
             case "Ring":
                 // Ring crit multiplier is Rare + 0.2*Quality. Rare 2, Quality 3 gives 2.6, shown
                 // as "2.6x".
-                b = (0.2 * ((int)Quality)) + (int)Rare;     
+                b = (0.2 * (Quality)) + Rare;     
                 q = b;  
                 break;
             default:
