@@ -236,7 +236,7 @@ public class Control_Click : MonoBehaviour
                 // DeadMonster cannot run twice for one kill.
                 if (!Ressurect)
                 {
-                    if (!pause_agress && Tutorial_Control.CurrentPart >= 7)
+                    if (!pause_agress && Tutorial_Control.CurrentPart >= Tutorial_Control.Parts.AllTap)
                     {
                         // Idle DPS lands every physics step regardless of taps, but only once the
                         // tutorial has reached part 7.
@@ -404,7 +404,7 @@ void Update ()
 					Text_Timer_Ressurect.text = "Ваше воскрешение возможно через " + string.Format("{0:#0}", timer_ressurect) + "...";
 
 					// One interstitial per death, shown about a second after death (5.49 → 4.49).
-					// AdSShowed is not cleared in this file.
+					// Game_Control.Ressurect clears AdSShowed again.
 					if (!AdSShowed && timer_ressurect < 4.49f) {     // Показ рекламы, когда умер
 						AdSShowed = true;
 						GoogleMobileAd.ShowInterstitialAd();
@@ -504,7 +504,7 @@ void Update ()
             // Escape closes the topmost of two panel slots first. Closing the first slot also
             // unpauses combat. With both slots empty, Escape opens the exit dialog and pauses.
             // Before tutorial part 7, Escape only toggles the exit dialog.
-            if (Tutorial_Control.CurrentPart >= 7)
+            if (Tutorial_Control.CurrentPart >= Tutorial_Control.Parts.AllTap)
             {
                 if (openedPanel_2 != null)
                 {
@@ -719,7 +719,7 @@ void Update ()
 
         if (click)
 		{
-			if (Tutorial_Control.CurrentPart == 5 && Tutorial_Control.Step_Part == 2) 
+			if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Select_Recipe_Done_Craft && Tutorial_Control.Step_Part == 2) 
 			{
 				Tutorial_Control.timer_skip_step = 0f;
 				Tutorial_Control.TC.NextStep ();
@@ -802,7 +802,7 @@ void Update ()
 			NGUITools.SetActive (Button_DoneCraft, true);
 
 
-			if (Tutorial_Control.CurrentPart == 5) 
+			if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Select_Recipe_Done_Craft) 
 			{
 				// In tutorial part 5 the finish button ignores taps for 0.45 s, until
 				// Tutorial_Control re-enables its collider.
@@ -1253,7 +1253,7 @@ void Update ()
 		// An interstitial after a craft at most once per 200 seconds, and only from tutorial part
 		// 7 on.
 		if (timer_ad <= 0) {
-			if (Tutorial_Control.CurrentPart >= 7) {
+			if (Tutorial_Control.CurrentPart >= Tutorial_Control.Parts.AllTap) {
 				timer_ad = 200;
 				GoogleMobileAd.ShowInterstitialAd ();
 			}
@@ -1399,33 +1399,33 @@ void Update ()
 		/// </summary>
 		ObscuredInt QualityCheck(UISprite targetsprite)
 		{
-			ObscuredInt i = 0;
+			ObscuredInt quality = 0;
 
 			ObscuredFloat check_quality = Random.Range(0, 101);
 			if (check_quality <= 7f) 
 			{
-				i = 5;
+				quality = 5;
 			} 
 			else if (check_quality <= 15f) 
 			{
-				i = 4;
+				quality = 4;
 			} 
 			else if (check_quality <= 40f) 
 			{
-				i = 3;
+				quality = 3;
 			} 
 			else if (check_quality <= 75f) 
 			{
-				i = 2;
+				quality = 2;
 			} 
 			else 
 			{
-				i = 1;
+				quality = 1;
 			}
 
-			targetsprite.color = Game_Control.GC.QualityItemColor[i - 1];
+			targetsprite.color = Game_Control.GC.QualityItemColor[quality - 1];
 
-			return i;
+			return quality;
 		}
 
 		/// <summary>

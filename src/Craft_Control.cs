@@ -316,7 +316,7 @@ public class Craft_Control : MonoBehaviour
 		if (Game_Control.Gold >= Experience_Table.Cost_Craft[ItemCraftRare] && Game_Control.Warehouse_Have < Game_Control.Warehouse_Max) 
 		{
 			// если идёт обучение перепродаже не оружия или не включилась кнопка "взять перепродажу"...
-			if (Tutorial_Control.CurrentPart == 4 && ItemCraftType != "Weapon" || !Tutorial_Control.button_start_craft_ready)
+			if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Click_Open_Recipe && ItemCraftType != "Weapon" || !Tutorial_Control.button_start_craft_ready)
 			{
 				// удаляем любое значение перепродажи, выводим значение "0"
 				Value_toCraft = 0;
@@ -494,7 +494,7 @@ public class Craft_Control : MonoBehaviour
 		}
 
 		// проводим обучение (если текущая часть тренинга - перепродажа предметов)
-		if (Tutorial_Control.CurrentPart == 4)
+		if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Click_Open_Recipe)
 		{
 			Tutorial_Control.TC.Tutorial_Panel.GetComponent<BoxCollider>().enabled = true;
 			Tutorial_Control.TC.NextStep();

@@ -11,7 +11,7 @@ public partial class Game_Control : MonoBehaviour
                 AS.clip = EquipItem[0];
                 EquipToSlot(Slot_Weapon, "Slot_Weapon");
                 // The tutorial advances only when this weapon equip happens during part 6.
-                if (Tutorial_Control.CurrentPart == 6)
+                if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Click_Open_Inventory)
                 {
                     Button_Unequip.GetComponent<BoxCollider>().enabled = true;
                     Button_OpenPanel_Upgrade.GetComponent<BoxCollider>().enabled = true;

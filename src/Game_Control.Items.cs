@@ -5,73 +5,73 @@ using CodeStage.AntiCheat.ObscuredTypes;
 public partial class Game_Control : MonoBehaviour
 {
 	
-	public void LoadEquip(Item Object)
+	public void LoadEquip(Item item)
 	{
-		if(Object.ItemID!=0)
+		if(item.ItemID!=0)
 		{
-			if(Object.Hell_Quality)
+			if(item.Hell_Quality)
 			{
-				if(!Object.HellSprite.activeSelf)
+				if(!item.HellSprite.activeSelf)
 				{
-					NGUITools.SetActive(Object.HellSprite,true);
+					NGUITools.SetActive(item.HellSprite,true);
 				}
 			}
 			else
 			{
-				if(Object.HellSprite.activeSelf)
+				if(item.HellSprite.activeSelf)
 				{
-					NGUITools.SetActive(Object.HellSprite,false);
+					NGUITools.SetActive(item.HellSprite,false);
 				}
 			}
 			
 			
 			
-			if(!Object.Sprite_Quality.gameObject.activeSelf)
+			if(!item.Sprite_Quality.gameObject.activeSelf)
 			{
-				NGUITools.SetActive(Object.Sprite_Quality.gameObject,true);
+				NGUITools.SetActive(item.Sprite_Quality.gameObject,true);
 			}
-			NGUITools.SetActive(Object.SpriteItem.gameObject,true);
+			NGUITools.SetActive(item.SpriteItem.gameObject,true);
 			// Quality is used as a 1-based index and Rare as a 0-based index, so Quality 0 cannot
 			// be drawn here.
-			Object.Sprite_Quality.color=QualityItemColor[Object.Quality-1];
-			Object.SpriteItem.spriteName=Object.TypeItem+"_"+Object.Rare;
+			item.Sprite_Quality.color=QualityItemColor[item.Quality-1];
+			item.SpriteItem.spriteName=item.TypeItem+"_"+item.Rare;
 			// Rarity above 4 uses the doubled frame without a gradient. Both branches set both
 			// values, because slots are reused between items.
-			if(Object.Rare>4)
+			if(item.Rare>4)
 			{
-				Object.GetComponent<UISprite>().applyGradient=false;
-				Object.GetComponent<UISprite>().spriteName="frame_2x";
+				item.GetComponent<UISprite>().applyGradient=false;
+				item.GetComponent<UISprite>().spriteName="frame_2x";
 				
 			}
 			else
 			{
-				Object.GetComponent<UISprite>().applyGradient=true;
-				Object.GetComponent<UISprite>().spriteName="frame";
+				item.GetComponent<UISprite>().applyGradient=true;
+				item.GetComponent<UISprite>().spriteName="frame";
 			}
-			Object.GetComponent<UISprite>().color=RareItemColor[Object.Rare];
-			NGUITools.SetActive(Object.Empty_Sprite,false);
-			if(Object.Level>0)
+			item.GetComponent<UISprite>().color=RareItemColor[item.Rare];
+			NGUITools.SetActive(item.Empty_Sprite,false);
+			if(item.Level>0)
 			{
-				Object.Text_Level_Item.text="+"+Object.Level;
+				item.Text_Level_Item.text="+"+item.Level;
 			}
 			else
 			{
-				Object.Text_Level_Item.text=string.Empty;	
+				item.Text_Level_Item.text=string.Empty;	
 			}
-			if(Object.TypeItem=="Ring")
+			if(item.TypeItem=="Ring")
 			{
 				// Rings use a narrower icon. LoadImageInventory also sets 72 for other types; this
 				// method does not.
-				Object.SpriteItem.width=60;
+				item.SpriteItem.width=60;
 			}
 		}
 		else
 		{
 			// An empty slot only gets its plain frame back. Icons and texts are left as they are.
-			Object.GetComponent<UISprite>().spriteName="frame";
-			Object.GetComponent<UISprite>().applyGradient=true;
+			item.GetComponent<UISprite>().spriteName="frame";
+			item.GetComponent<UISprite>().applyGradient=true;
 		}
-		Object.SpriteItem.MarkAsChanged();
+		item.SpriteItem.MarkAsChanged();
 	}
 
 	
@@ -114,32 +114,32 @@ public partial class Game_Control : MonoBehaviour
 	
 	public void CalculateHowManyAddMaterialForBreak()
 	{
-		ObscuredInt MaterialForBreak_reduced=0;
+		ObscuredInt qualityDivisor=0;
 		
 		if(Item.SelectedItem.Quality==1)
 		{
-			MaterialForBreak_reduced=100;
+			qualityDivisor=100;
 		}
 		else if(Item.SelectedItem.Quality==2)
 		{
-			MaterialForBreak_reduced=50;
+			qualityDivisor=50;
 		}
 		else if(Item.SelectedItem.Quality==3)
 		{
-			MaterialForBreak_reduced=33;
+			qualityDivisor=33;
 		}
 		else if(Item.SelectedItem.Quality==4)
 		{
-			MaterialForBreak_reduced=25;
+			qualityDivisor=25;
 		}
 		else if(Item.SelectedItem.Quality==5)
 		{
-			MaterialForBreak_reduced=20;
+			qualityDivisor=20;
 		}
 		// Integer division by roughly 100/Quality (100, 50, 33, 25, 20), so higher quality yields
 		// less material. Quality must be 1 to 5, or the divisor stays 0. Example: a table value of
 		// 1000 at Quality 3 gives 1000/33 = 30.
-		Material_AddForBreak=Experience_Table.Material_for_break[Item.SelectedItem.Rare]/MaterialForBreak_reduced;
+		Material_AddForBreak=Experience_Table.Material_for_break[Item.SelectedItem.Rare]/qualityDivisor;
 		
 		
 		if(Item.SelectedItem.Hell_Quality)
@@ -171,9 +171,8 @@ public partial class Game_Control : MonoBehaviour
 		
 		// Shows thousands separators, and 0 for a zero result.
 		Text_Text_HowMuchForBreak.text=Localization.Get("andget")+string.Format("{0:#,###0}",Material_AddForBreak);
-		text_material=Materials;
 		
-		Text_Cost_Upgrade_Material.text=DoubleToText.CheckNumber(text_material)+" / "+DoubleToText.CheckNumber(Cost_Material_Upgrade);
+		Text_Cost_Upgrade_Material.text=DoubleToText.CheckNumber(Materials)+" / "+DoubleToText.CheckNumber(Cost_Material_Upgrade);
 		Text_Cost_Upgrade_Gold.text=DoubleToText.CheckNumber(Gold)+" / "+DoubleToText.CheckNumber(Cost_Gold_Upgrade);
 		
 		

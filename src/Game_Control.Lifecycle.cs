@@ -131,46 +131,46 @@ public partial class Game_Control : MonoBehaviour
         Level_Craft_Boots = ObscuredPrefs.GetInt("Level_Craft_Boots", 1);
         Level_Craft_Ring = ObscuredPrefs.GetInt("Level_Craft_Ring", 1);
         Level_Craft_Necklaces = ObscuredPrefs.GetInt("Level_Craft_Necklaces", 1);
-	    foreach(Skills Level_Skills in Skills_List)
+	    foreach(Skills skill in Skills_List)
 	    {
-		    Level_Skills.Level = ObscuredPrefs.GetInt("Skill_Level_" + Level_Skills.NumberSkill, 0);
-		    if(Level_Skills.Level > 0)
+		    skill.Level = ObscuredPrefs.GetInt("Skill_Level_" + skill.NumberSkill, 0);
+		    if(skill.Level > 0)
 		    {
-				Level_Skills.text_level.text = "Ур. [b]" + Level_Skills.Level;
+				skill.text_level.text = "Ур. [b]" + skill.Level;
 		    }
 		    else
 		    {
-			    Level_Skills.text_level.text = string.Empty;
+			    skill.text_level.text = string.Empty;
 		    }
-		    switch(Level_Skills.NumberSkill)
+		    switch(skill.NumberSkill)
 		    {
 			    case 1:
 				    // Skill 1 sets the automatic crafting rate directly, and level 0 turns
 				    // automatic crafting off.
-				    AutoCraftValue = (int)Level_Skills.Level;
+				    AutoCraftValue = (int)skill.Level;
 				    break;
 			    case 2:
 				    // Click strength is the skill level plus one, so an unlearned skill (level 0)
 				    // still gives 1 per click.
-				    CraftClickValue_Weapon = Level_Skills.Level + 1;
+				    CraftClickValue_Weapon = skill.Level + 1;
 				    break;
 			    case 3:
-				    CraftClickValue_Armor = Level_Skills.Level + 1;
+				    CraftClickValue_Armor = skill.Level + 1;
 				    break;
 			    case 4:
-				    CraftClickValue_Helmet = Level_Skills.Level + 1;
+				    CraftClickValue_Helmet = skill.Level + 1;
 				    break;
 			    case 5:
-                    CraftClickValue_Shield = Level_Skills.Level + 1;
+                    CraftClickValue_Shield = skill.Level + 1;
 				    break;
 			    case 6:
-				    CraftClickValue_Boots = Level_Skills.Level + 1;
+				    CraftClickValue_Boots = skill.Level + 1;
 				    break;
 			    case 7:
-				    CraftClickValue_Necklaces = Level_Skills.Level + 1;
+				    CraftClickValue_Necklaces = skill.Level + 1;
 				    break;
 			    case 8:
-				    CraftClickValue_Ring = Level_Skills.Level + 1;
+				    CraftClickValue_Ring = skill.Level + 1;
 				    break;
 			    case 9:
 				    break;
@@ -304,7 +304,7 @@ public partial class Game_Control : MonoBehaviour
 		// runs.
 		Control_Click.CC.Exp_Progress.value = (float)CurrentExp/((1000+(float)Level*100)-100);
 		// обучение
-		if(Tutorial_Control.CurrentPart < 7)
+		if(Tutorial_Control.CurrentPart < Tutorial_Control.Parts.AllTap)
 		{
 			NGUITools.SetActive(Tutorial_Control.TC.Tutorial_Panel, true);
 			NGUITools.SetActive(Button_Open_Inventory, false);
@@ -483,8 +483,7 @@ public partial class Game_Control : MonoBehaviour
 	public void Text_Check()
 	{
         Text_Gold.text = DoubleToText.CheckNumber(Gold);
-		text_material = Materials;
-        Text_Materials.text = DoubleToText.CheckNumber(text_material);
+        Text_Materials.text = DoubleToText.CheckNumber(Materials);
         Text_Crystals.text = string.Format("{0:#,###0}", Crystals);
         Text_Level_And_Name.text = Level + " - " + PlayerName;
 	}

@@ -190,8 +190,7 @@ public partial class Game_Control : MonoBehaviour
     public static ObscuredFloat timer_statistic = 5;
 
     /// <summary>
-    /// Set from code that is not shown here, so any static use of GC before that assignment sees
-    /// null. Every other script reaches the shared labels, panels and slots through this one
+    /// Set in Awake, so any static use of GC before that assignment sees null. Every other script reaches the shared labels, panels and slots through this one
     /// reference.
     /// </summary>
     public static Game_Control GC;
@@ -334,9 +333,9 @@ public partial class Game_Control : MonoBehaviour
     public AudioClip[] EquipItem; //0 = break,1 = unequip,2 = equip, 3 = Sell, 4 = click
     public AudioSource AS;
     /// <summary>
-    /// These cached values are per instance and obscured, unlike the static state above.
+    /// This cached value is per instance and obscured, unlike the static state above.
     /// </summary>
-    private ObscuredDouble checkDamage, text_material;
+    private ObscuredDouble checkDamage;
 
     public BoxCollider RateButton;
 

@@ -25,13 +25,13 @@ public class Item : MonoBehaviour
     public ObscuredDouble CostUp_Gold;
     public ObscuredDouble CostUp_Material;
     public ObscuredDouble MaterialForBreak;
-    ObscuredDouble b;
-    ObscuredDouble q;
+    ObscuredDouble attrib;
+    ObscuredDouble result;
     public static Item SelectedItem;
     public UISprite SpriteItem;
     public UISprite Sprite_Quality;
     public UILabel Text_Level_Item;
-    ObscuredDouble checkcolor;
+    ObscuredDouble difference;
 
 
 
@@ -176,17 +176,17 @@ public class Item : MonoBehaviour
             NGUITools.SetActive(Game_Control.GC.Button_Unequip, false);
             // In tutorial part 6, Break and Upgrade are disabled. Nothing in this method turns
             // them back on, so later selections leave them as they are.
-            if (Tutorial_Control.CurrentPart == 6)
+            if (Tutorial_Control.CurrentPart == Tutorial_Control.Tutorial.Click_Open_Inventory)
             {
                 Game_Control.GC.Button_Break.GetComponent<BoxCollider>().enabled = false;
                 Game_Control.GC.Button_OpenPanel_Upgrade.GetComponent<BoxCollider>().enabled = false;
                 Game_Control.GC.Button_Break.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
                 Game_Control.GC.Button_OpenPanel_Upgrade.GetComponent<UISprite>().spriteName = "Innactive_Button_1";
             }
-            // checkcolor is reset so each comparison starts at zero. Its sign picks the colour:
+            // difference is reset so each comparison starts at zero. Its sign picks the colour:
             // above zero is green "[00FF00FF]" with a "+", below zero is red "[FF0000FF]", and
             // zero shows no difference text.
-            checkcolor = 0;
+            difference = 0;
             if (!isEquiped)
             {
                 switch (TypeItem)
@@ -194,26 +194,26 @@ public class Item : MonoBehaviour
                     case "Weapon":
                         // CheckStats gets this item's damage and a type code from 1 to 8. The code
                         // then reads Game_Control.Attrib_01_Check, so it must be called before
-                        // checkcolor is computed.
+                        // difference is computed.
                         Game_Control.GC.CheckStats(true, Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f)), 1);
                         // The damage difference against current ClickDamage is used only while a
                         // weapon is worn. Otherwise a formula over Slot_Weapon's stored Attrib_1
                         // and Level is used.
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
                         }
                         else
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 - (Game_Control.GC.Slot_Weapon.Attrib_1 * (Game_Control.GC.Slot_Weapon.Level * 0.2f) + 1f));
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.GC.Slot_Weapon.Attrib_1 - (Game_Control.GC.Slot_Weapon.Attrib_1 * (Game_Control.GC.Slot_Weapon.Level * 0.2f) + 1f));
                         }
-                        if (checkcolor > 0)
+                        if (difference > 0)
                         {
-                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                         }
-                        else if (checkcolor < 0)
+                        else if (difference < 0)
                         {
-                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                            Game_Control.GC.Inv_Text_Attrib_1.text = Localization.Get("damage") + DoubleToText.CheckNumber(Math.Floor(Attrib_1 + Attrib_1 * (Level * 0.2f))) + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                         }
                         else
                         {
@@ -223,29 +223,29 @@ public class Item : MonoBehaviour
                         {
                             // The hit-chance difference is the Rare difference, because the 75
                             // cancels out. Rare 5 against worn Rare 3 shows "(+2%)".
-                            checkcolor = 75 + Rare - (75 + Game_Control.GC.Slot_Weapon.Rare);
-                            if (checkcolor > 0)
+                            difference = 75 + Rare - (75 + Game_Control.GC.Slot_Weapon.Rare);
+                            if (difference > 0)
                             {
                                 // Hit chance is capped at 100% for display, but the difference
                                 // still shows the full Rare gap.
                                 if ((75 + Rare - 1) <= 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[00FF00FF]" + " (+" + difference + "%)";
                                 }
                                 else if ((75 + Rare - 1) > 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[00FF00FF]" + " (+" + difference + "%)";
                                 }
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
                                 if ((75 + Rare - 1) <= 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + (75 + Rare - 1) + "%" + "[FF0000FF]" + " (" + difference + "%)";
                                 }
                                 else if ((75 + Rare - 1) > 100)
                                 {
-                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                    Game_Control.GC.Inv_Text_Attrib_2.text = Localization.Get("stat_chancehit") + "100%" + "[FF0000FF]" + " (" + difference + "%)";
                                 }
                             }
                             else if ((75 + Rare - 1) <= 100)
@@ -273,14 +273,14 @@ public class Item : MonoBehaviour
                         // in percent.
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -295,14 +295,14 @@ public class Item : MonoBehaviour
                         {
                             // Protection and block differences are the Rare gap times 1.5. Rare 4
                             // against worn Rare 2 shows "(+3%)".
-                            checkcolor = (Rare - Game_Control.GC.Slot_Armor.Rare) * 1.5f;
-                            if (checkcolor > 0)
+                            difference = (Rare - Game_Control.GC.Slot_Armor.Rare) * 1.5f;
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + difference + "%)";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Защита: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + difference + "%)";
                             }
                             else
                             {
@@ -318,14 +318,14 @@ public class Item : MonoBehaviour
                         Game_Control.GC.CheckStats(true, Attrib_1, 3);
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -340,14 +340,14 @@ public class Item : MonoBehaviour
                         {
                             // Health differences compare the stored Attrib_2 values directly, so
                             // they track the CheckAttrib_2 output.
-                            checkcolor = Attrib_2 - Game_Control.GC.Slot_Helmet.Attrib_2;
-                            if (checkcolor > 0)
+                            difference = Attrib_2 - Game_Control.GC.Slot_Helmet.Attrib_2;
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + difference + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + difference + ")";
                             }
                             else
                             {
@@ -363,14 +363,14 @@ public class Item : MonoBehaviour
                         Game_Control.GC.CheckStats(true, Attrib_1, 4);
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -383,14 +383,14 @@ public class Item : MonoBehaviour
                         }
                         if (Game_Control.GC.Slot_Shield.isEquiped)
                         {
-                            checkcolor = (Rare - Game_Control.GC.Slot_Shield.Rare) * 1.5f;
-                            if (checkcolor > 0)
+                            difference = (Rare - Game_Control.GC.Slot_Shield.Rare) * 1.5f;
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[00FF00FF]" + " (+" + difference + "%)";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + checkcolor + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс блока: " + Rare * 1.5f + "%" + "[FF0000FF]" + " (" + difference + "%)";
                             }
                             else
                             {
@@ -406,14 +406,14 @@ public class Item : MonoBehaviour
                         Game_Control.GC.CheckStats(true, Attrib_1, 5);
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -426,14 +426,14 @@ public class Item : MonoBehaviour
                         }
                         if (Game_Control.GC.Slot_Boots.isEquiped)
                         {
-                            checkcolor = Attrib_2 - Game_Control.GC.Slot_Boots.Attrib_2;
-                            if (checkcolor > 0)
+                            difference = Attrib_2 - Game_Control.GC.Slot_Boots.Attrib_2;
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + checkcolor + ")";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[00FF00FF]" + " (+" + difference + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + checkcolor + ")";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Очки жизни: " + Attrib_2 + "[FF0000FF]" + " (" + difference + ")";
                             }
                             else
                             {
@@ -449,14 +449,14 @@ public class Item : MonoBehaviour
                         Game_Control.GC.CheckStats(true, Attrib_1, 6);
                         if (Game_Control.GC.Slot_Weapon.isEquiped)
                         {
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -471,14 +471,14 @@ public class Item : MonoBehaviour
                         {
                             // The necklace crit difference is the Rare gap, formatted with one
                             // decimal place, so +2 shows "+2.0%".
-                            checkcolor = (Rare - Game_Control.GC.Slot_Necklace.Rare);
-                            if (checkcolor > 0)
+                            difference = (Rare - Game_Control.GC.Slot_Necklace.Rare);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", difference) + "%)";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                Game_Control.GC.Inv_Text_Attrib_2.text = "Шанс крит. удара: " + Rare + "%" + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", difference) + "%)";
                             }
                             else
                             {
@@ -509,14 +509,14 @@ public class Item : MonoBehaviour
                                 Game_Control.GC.CheckStats(true, Attrib_1, 8);
                                 if (Game_Control.GC.Slot_Ring_1.isEquiped)
                                 {
-                                    checkcolor = Attrib_2 - Game_Control.GC.Slot_Ring_1.Attrib_2;
+                                    difference = Attrib_2 - Game_Control.GC.Slot_Ring_1.Attrib_2;
 
-                                    if (checkcolor > 0)
+                                    if (difference > 0)
                                     {
-                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", checkcolor) + "%)";
-                                    } else if (checkcolor < 0)
+                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[00FF00FF]" + " (+" + string.Format("{0:#0.0}", difference) + "%)";
+                                    } else if (difference < 0)
                                     {
-                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", checkcolor) + "%)";
+                                        Game_Control.GC.Inv_Text_Attrib_2.text = "Крит. урон: " + string.Format("{0:#0.0}", Attrib_2) + "x " + "[FF0000FF]" + " (" + string.Format("{0:#0.0}", difference) + "%)";
                                     }
                                     else
                                     {
@@ -534,14 +534,14 @@ public class Item : MonoBehaviour
                             }
                             // The damage difference is computed after whichever ring CheckStats
                             // call ran, so Attrib_01_Check reflects that branch.
-                            checkcolor = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
-                            if (checkcolor > 0)
+                            difference = Math.Floor(Game_Control.Attrib_01_Check - Game_Control.ClickDamage);
+                            if (difference > 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[00FF00FF]" + " (+" + DoubleToText.CheckNumber(difference) + ")";
                             }
-                            else if (checkcolor < 0)
+                            else if (difference < 0)
                             {
-                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(checkcolor) + ")";
+                                Game_Control.GC.Inv_Text_Attrib_1.text = "+" + string.Format("{0:#0.0}", Attrib_1 * 100) + "% бонуса к урону" + "[FF0000FF]" + " (" + DoubleToText.CheckNumber(difference) + ")";
                             }
                             else
                             {
@@ -563,18 +563,18 @@ public class Item : MonoBehaviour
     }
     public ObscuredDouble CheckAttrib_1()
     {
-        // q is reset so an unlisted TypeItem returns 0. b and q are shared fields, and this call
-        // overwrites them.
-        q = 0;
+        // result is reset so an unlisted TypeItem returns 0. attrib and result are shared fields,
+        // and this call overwrites them.
+        result = 0;
         switch (TypeItem )
         {
             case "Weapon":
-                b = 6;
+                attrib = 6;
                 // Weapon base damage starts at 6 and is multiplied Rare-1 times by (3 + 0.1*Rare).
                 // For Rare 3 that is 6 * 3.3 * 3.3 = 65.34; for Rare 1 the loop does not run.
                 for (int i = 1; i < Rare; i++)
                 {
-                    b = b * (3f + 0.1f*(Rare));
+                    attrib = attrib * (3f + 0.1f*(Rare));
                 }
                 // Rare 1 ignores the loop result and uses a fixed value per Quality: 5, 6, 7, 9 or
                 // 12. Any other Quality keeps the loop result of 6.
@@ -582,23 +582,23 @@ public class Item : MonoBehaviour
                 {
                     if (Quality == 1)
                     {
-                        b = 5;    
+                        attrib = 5;    
                     }
                     else if (Quality == 2)
                     {
-                        b = 6; 
+                        attrib = 6; 
                     }
                     else if (Quality == 3)
                     {
-                        b = 7;    
+                        attrib = 7;    
                     }
                     else if (Quality == 4)
                     {
-                        b = 9; 
+                        attrib = 9; 
                     }
                     else if (Quality == 5)
                     {
-                        b =  12;    
+                        attrib =  12;    
                     }      
                 }
                 else
@@ -608,188 +608,188 @@ public class Item : MonoBehaviour
                     // For Rare 3, Quality 5 this gives 65.34 * 2 = 130.68.
                     if (Quality == 1)
                     {
-                        b = b * 0.5;
+                        attrib = attrib * 0.5;
                     }
                     else if (Quality == 2)
                     {
-                        b = b * 0.75;
+                        attrib = attrib * 0.75;
                     }
                     else if (Quality == 4)
                     {
-                        b = b * 1.5;
+                        attrib = attrib * 1.5;
                     }
                     else if (Quality == 5)
                     {
-                        b = b * 2;
+                        attrib = attrib * 2;
                     }
                 }
                 // Hell quality doubles the value after the Quality step, so Rare 3, Quality 5
                 // becomes 261.36.
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;
+                result = attrib;
                 break;
             case "Armor":
                 // Non-weapon bonus is 0.01 * Rare * Quality for Quality 1 to 5. Any other Quality
                 // falls back to 0.01 * Rare. Rare 4, Quality 3 gives 0.12, shown as "+12.0%"; hell
                 // quality makes it 0.24.
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;               
+                result = attrib;               
                 break;
             case "Helmet":
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;
+                result = attrib;
                 break;
             case "Shield":
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;
+                result = attrib;
                 break;
             case "Boots":
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;
+                result = attrib;
                 break;
             case "Necklaces":
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b;
+                result = attrib;
                 break;
             case "Ring":
-                b = (0.01 * Rare);
+                attrib = (0.01 * Rare);
                 if (Quality == 2)
                 {
-                    b = (0.02 * Rare);
+                    attrib = (0.02 * Rare);
                 }
                 else if (Quality == 3)
                 {
-                    b = (0.03 * Rare);
+                    attrib = (0.03 * Rare);
                 }
                 else if (Quality == 4)
                 {
-                    b = (0.04 * Rare);
+                    attrib = (0.04 * Rare);
                 }
                 else if (Quality == 5)
                 {
-                    b = (0.05 * Rare);
+                    attrib = (0.05 * Rare);
                 }
                 if (Hell_Quality)
                 {
-                    b = b * 2;
+                    attrib = attrib * 2;
                 }
-                q = b; 
+                result = attrib; 
                 break;
             default:
                 break;
         }
         
-        return q;
+        return result;
     }
 
     public ObscuredDouble CheckAttrib_2()
     {
         // Weapon, Armor and Shield get no second attribute here and return 0. Their second stat is
         // worked out from Rare at display time.
-        q = 0;
+        result = 0;
         switch (TypeItem)
         {
             case "Weapon":
@@ -801,45 +801,45 @@ public class Item : MonoBehaviour
             case "Helmet":
             case "Boots":
                 
-                    // b is reset so Quality 5, or any value outside 1 to 4, subtracts nothing.
-                    b = 0;
+                    // attrib is reset so Quality 5, or any value outside 1 to 4, subtracts nothing.
+                    attrib = 0;
                     if (Quality == 1)
                     {
-                        b = 20;
+                        attrib = 20;
                     }
                     else if(Quality == 2)
                     {
-                        b = 15;
+                        attrib = 15;
                     }
                     else if(Quality == 3)
                     {
-                        b = 10;
+                        attrib = 10;
                     }
                     else if (Quality == 4)
                     {
-                        b = 5;
+                        attrib = 5;
                     }
 
                     // Helmet and Boots health is Rare*25 minus a Quality penalty of 20, 15, 10 or
                     // 5. Rare 3, Quality 2 gives 75 - 15 = 60; Rare 1, Quality 1 gives 5.
-                    q = (Rare * 25) - b;   
+                    result = (Rare * 25) - attrib;   
                 break;
             case "Shield":
                 break;
             case "Necklaces":
                 // Necklace crit chance equals Rare, matching the "Rare %" text in ShowInfoItem.
-                q = Convert.ToInt32(Rare);
+                result = Convert.ToInt32(Rare);
                 break;
             case "Ring":
                 // Ring crit multiplier is Rare + 0.2*Quality. Rare 2, Quality 3 gives 2.6, shown
                 // as "2.6x".
-                b = (0.2 * (Quality)) + Rare;     
-                q = b;  
+                attrib = (0.2 * (Quality)) + Rare;     
+                result = attrib;  
                 break;
             default:
                 break;
         }
 
-        return q;
+        return result;
     }
 }

@@ -19,8 +19,7 @@ public class LoadLevel : MonoBehaviour {
 				rng.GetBytes(keyBytes);
 			}
 			// Four bytes read as Int32 can be negative, so the key string may start with "-".
-			ObscuredInt Num_Key = BitConverter.ToInt32(keyBytes, 0);
-			string Key = Num_Key.ToString();
+			string Key = BitConverter.ToInt32(keyBytes, 0).ToString();
 			ObscuredPrefs.SetString("NewKey", Key);
 			// Set before any other ObscuredPrefs read in this scene so those values decrypt with
 			// this key.

@@ -12,7 +12,7 @@ public class VideoPlay : MonoBehaviour
         // Does nothing if no ad is ready; Update keeps the button disabled in that case.
         if (Advertisement.IsReady())
         {
-            var options = new ShowOptions { resultCallback = result => { CallBack(result); } };
+            var options = new ShowOptions { resultCallback = CallBack };
             Advertisement.Show(null, options);
         }
 	}
