@@ -1236,8 +1236,8 @@ void Update ()
 		ObscuredPrefs.SetBool ("CraftInProcess", false);
 		// The labels for the next craft are prepared for the same rarity and amount. The gold
 		// label turns red when gold is below the cost of a single item.
-		Game_Control.GC.Text_Craft_NeedClickToCraft.text = string.Format("{0:#,###0}", ((double)Experience_Table.Material_for_break [Craft_Control.ItemCraftRare] * Craft_Control.Value_toCraft));
-		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = DoubleToText.CheckNumber (Game_Control.Gold) + " / " + DoubleToText.CheckNumber ((double)Experience_Table.Cost_Craft [Craft_Control.ItemCraftRare] * Craft_Control.Value_toCraft);
+		Game_Control.GC.Text_Craft_NeedClickToCraft.text = string.Format("{0:#,###0}", (Experience_Table.Material_for_break [Craft_Control.ItemCraftRare] * Craft_Control.Value_toCraft));
+		Game_Control.GC.Text_Craft_NeedGoldToCraft.text = DoubleToText.CheckNumber (Game_Control.Gold) + " / " + DoubleToText.CheckNumber (Experience_Table.Cost_Craft [Craft_Control.ItemCraftRare] * Craft_Control.Value_toCraft);
 		if (Game_Control.Gold < Experience_Table.Cost_Craft [Craft_Control.ItemCraftRare]) 
 		{
 			Game_Control.GC.Text_Craft_NeedGoldToCraft.color = new Color (1f, 0.4f, 0.4f);
