@@ -21,11 +21,11 @@ public partial class Game_Control : MonoBehaviour
         ObscuredPrefs.SetInt("Graphic_Game", 3);
         NGUITools.SetActive(Effects, true);
 
-        foreach (Enemy Current in AllEnemy)
+        foreach (Enemy enemy in AllEnemy)
         {
-            NGUITools.SetActive(Current.Shadow.gameObject, true);
-            Current.GetComponent<Animator>().enabled = true;
-            Current.Shadow.GetComponent<Animator>().enabled = true;
+            NGUITools.SetActive(enemy.Shadow.gameObject, true);
+            enemy.GetComponent<Animator>().enabled = true;
+            enemy.Shadow.GetComponent<Animator>().enabled = true;
         }
 
         if (Control_Click.CurrentEnemy != null)
@@ -53,11 +53,11 @@ public partial class Game_Control : MonoBehaviour
         NGUITools.SetActive(Effects, false);
 
         // Medium keeps enemy animators running but hides shadows and stops their animators.
-        foreach (Enemy Current in AllEnemy)
+        foreach (Enemy enemy in AllEnemy)
         {
-            NGUITools.SetActive(Current.Shadow.gameObject, false);
-            Current.GetComponent<Animator>().enabled = true;
-            Current.Shadow.GetComponent<Animator>().enabled = false;
+            NGUITools.SetActive(enemy.Shadow.gameObject, false);
+            enemy.GetComponent<Animator>().enabled = true;
+            enemy.Shadow.GetComponent<Animator>().enabled = false;
         }
         NGUITools.SetActive(TreasureDragon.Shadow.gameObject, false);
     }
@@ -72,11 +72,11 @@ public partial class Game_Control : MonoBehaviour
         NGUITools.SetActive(Effects, false);
 
         // Low stops every enemy animator as well.
-        foreach (Enemy Current in AllEnemy)
+        foreach (Enemy enemy in AllEnemy)
         {
-            NGUITools.SetActive(Current.Shadow.gameObject, false);
-            Current.GetComponent<Animator>().enabled = false;
-            Current.Shadow.GetComponent<Animator>().enabled = false;
+            NGUITools.SetActive(enemy.Shadow.gameObject, false);
+            enemy.GetComponent<Animator>().enabled = false;
+            enemy.Shadow.GetComponent<Animator>().enabled = false;
         }
         NGUITools.SetActive(TreasureDragon.Shadow.gameObject, false);
     }
